@@ -1,0 +1,16 @@
+namespace NativeStructs3
+{
+    using RalreRio.Win32.Enum;
+    using System;
+
+    /// <summary>
+    /// Fields are sequential by default; reordering them changes the marshalled layout.
+    /// </summary>
+    internal struct MouseTrackData
+    {
+        internal uint DataSize;
+        internal Enum6 TrackFlags;
+        internal IntPtr TrackedHandle;
+        internal uint HoverTime;
+    }
+}

@@ -1,0 +1,454 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace RalreRio
+{
+    /// <summary>
+    /// Abstract base for combo-style inputs: an embedded borderless hint-text editor fills the left
+    /// side and a square dropdown button sits at the right edge. Subclasses supply ShowDropdown and
+    /// HideDropdown.
+    /// </summary>
+    [Designer(typeof(ComboBoxBaseDesigner))]
+    public abstract class ComboBoxBase : Control
+    {
+        private bool isDropDown;
+        private bool showImage;
+        private ControlState dropdownButtonState;
+        private Image defaultImage;
+        /// <summary>
+        /// Per-instance key into the Events list, so each control's EnterKeyPressed handlers are
+        /// stored and looked up separately.
+        /// </summary>
+        private readonly object EnterKeyPressedKey = new object();
+        private WatermarkTextBox editor;
+
+        public event EventHandler EnterKeyPressed
+        {
+            add
+            {
+                Events.AddHandler(EnterKeyPressedKey, value);
+            }
+            remove
+            {
+                Events.RemoveHandler(EnterKeyPressedKey, value);
+            }
+        }
+
+        protected ComboBoxBase()
+        {
+            showImage = true;
+
+            // The editor is created before any Font or BackColor override runs on it, so those
+            // overrides must tolerate editor being null until this point.
+            editor = new WatermarkTextBox
+            {
+                BorderStyle = BorderStyle.None,
+                TabStop = false,
+                Location = new Point(1, 4),
+                Font = Font
+            };
+
+            // BackColor is copied once here; later changes go through the BackColor override,
+            // which updates both.
+            editor.BackColor = BackColor;
+            editor.TextChanged += EditorTextChanged;
+            editor.GotFocus += EditorGotFocus;
+            editor.MouseWheel += EditorMouseWheel;
+            editor.KeyDown += EditorKeyDown;
+
+            Controls.Add(editor);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+        }
+
+        protected virtual void HideDropdown()
+        {
+        }
+
+        /// <summary>
+        /// Runs from OnCreateControl, when the handle exists, so the editor picks up any Font and
+        /// ForeColor set during designer initialisation.
+        /// </summary>
+        protected virtual void InitCore()
+        {
+            HideDropdown();
+
+            editor.Font = Font;
+            editor.ForeColor = ForeColor;
+        }
+
+        protected void ResetLayout()
+        {
+        }
+
+        /// <summary>
+        /// The dropdown is only left when the pointer is outside the editor, focus has left the
+        /// control and the button is not held down.
+        /// </summary>
+        private void CheckMouseLeave()
+        {
+            if (Editor != null && (Editor.ClientRectangle.Contains(Editor.PointToClient(MousePosition)) || ContainsFocus))
+            {
+                return;
+            }
+            if ((DropdownButtonState & ControlState.Pressed) == ControlState.Pressed)
+            {
+                return;
+            }
+            OnMouseLeaveDropdown(EventArgs.Empty);
+        }
+
+        private void OnMouseLeaveDropdown(EventArgs e)
+        {
+            if (IsDropdown && ImageRect.Contains(PointToClient(MousePosition)))
+            {
+                this.HideDropdown();
+            }
+        }
+
+        /// <summary>
+        /// Wheel over the editor pulls focus to the control; if the pointer is over the button
+        /// image the dropdown is opened.
+        /// </summary>
+        private void EditorMouseWheel(object e, EventArgs g)
+        {
+            if (!Focused)
+            {
+                base.Focus();
+            }
+
+            if (IsDropdown && ImageRect.Contains(PointToClient(MousePosition)))
+            {
+                ShowDropdown();
+            }
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+
+            InitCore();
+        }
+
+        protected virtual void OnEditorTextChanged()
+        {
+            base.OnTextChanged(EventArgs.Empty);
+        }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            base.OnEnter(e);
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+        }
+
+        /// <summary>
+        /// Focus is forwarded to the editor. base is not called here; EditorGotFocus raises the
+        /// base GotFocus instead.
+        /// </summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            editor.Focus();
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+
+            if (IsDropdown && ImageRect.Contains(e.Location))
+            {
+                DropdownButtonState = ControlState.Pressed;
+            }
+        }
+
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            base.OnMouseLeave(e);
+
+            DropdownButtonState = ControlState.Normal;
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+
+            if (!IsDropdown)
+            {
+                return;
+            }
+
+            if (ImageRect.Contains(e.Location))
+            {
+                // Hover replaces Pressed unless the left button is still down after a press that
+                // started on the button.
+                if ((e.Button == MouseButtons.Left) && (DropdownButtonState & ControlState.Pressed) == ControlState.Pressed)
+                {
+                    DropdownButtonState = ControlState.Pressed;
+                }
+                else
+                {
+                    DropdownButtonState = ControlState.Hover;
+                }
+            }
+            else
+            {
+                DropdownButtonState = ControlState.Normal;
+            }
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+        }
+
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+
+        protected virtual void ShowDropdown()
+        {
+        }
+
+        private void EditorKeyDown(object e, KeyEventArgs g)
+        {
+            // KeyData must equal Return exactly, so Shift+Enter or Ctrl+Enter do not raise
+            // EnterKeyPressed.
+            if (g.KeyData == Keys.Return)
+            {
+                EventHandler handler = Events[EnterKeyPressedKey] as EventHandler;
+                if (handler != null)
+                {
+                    handler(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Skips the base GotFocus when the control itself already reports focus, so it is raised
+        /// once per focus change.
+        /// </summary>
+        private void EditorGotFocus(object e, EventArgs g)
+        {
+            if (this.Focused)
+            {
+                return;
+            }
+
+            base.OnGotFocus(g);
+        }
+
+        private void EditorTextChanged(object e, EventArgs g)
+        {
+            OnEditorTextChanged();
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public override Color BackColor
+        {
+            get
+            {
+                return base.BackColor;
+            }
+            set
+            {
+                // The editor is updated first so its background matches before the base change
+                // repaints.
+                editor.BackColor = value;
+                base.BackColor = value;
+            }
+        }
+
+        [DefaultValue(typeof(Image), "")]
+        public Image DefaultImage
+        {
+            get
+            {
+                return defaultImage;
+            }
+            set
+            {
+                defaultImage = value;
+            }
+        }
+
+        protected override Size DefaultSize
+        {
+            get
+            {
+                return new Size(150, 23);
+            }
+        }
+
+        /// <summary>
+        /// Square button as tall as the control, flush right. With the default 150x23 size it is
+        /// (127, 0, 23, 23).
+        /// </summary>
+        protected Rectangle DropdownButtonRect
+        {
+            get
+            {
+                return new Rectangle(Width - Height, 0, Height, Height);
+            }
+        }
+
+        protected ControlState DropdownButtonState
+        {
+            get
+            {
+                return dropdownButtonState;
+            }
+            set
+            {
+                // Repaints only on a real change, so repeated mouse moves in the same state do not
+                // invalidate.
+                if (dropdownButtonState != value)
+                {
+                    dropdownButtonState = value;
+                    Invalidate();
+                }
+            }
+        }
+
+        protected TextBox Editor
+        {
+            get
+            {
+                return editor;
+            }
+        }
+
+        [DefaultValue("")]
+        public string EmptyTextTip
+        {
+            get
+            {
+                return editor.EmptyTextTip;
+            }
+            set
+            {
+                editor.EmptyTextTip = value;
+            }
+        }
+
+        [DefaultValue(typeof(Color), "DarkGray")]
+        public Color EmptyTextTipColor
+        {
+            get
+            {
+                return editor.EmptyTextTipColor;
+            }
+            set
+            {
+                editor.EmptyTextTipColor = value;
+            }
+        }
+
+        public override Font Font
+        {
+            get
+            {
+                return base.Font;
+            }
+            set
+            {
+                base.Font = value;
+
+                // The null check is needed because the base constructor can set Font before the
+                // editor exists.
+                if (editor != null)
+                {
+                    editor.Font = value;
+                }
+
+                // base.Font already raises FontChanged, so handlers run a second time here.
+                OnFontChanged(EventArgs.Empty);
+            }
+        }
+
+        protected Rectangle ImageRect
+        {
+            get
+            {
+                Rectangle rect = DropdownButtonRect;
+                // The hit area is the button shrunk by 2 px per side. With height 23 that is (129,
+                // 2, 19, 19).
+                rect.Inflate(-2, -2);
+                return rect;
+            }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool IsDropdown
+        {
+            get
+            {
+                return isDropDown;
+            }
+            set
+            {
+                if (isDropDown != value)
+                {
+                    isDropDown = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// A new renderer is asked from RendererFactory on every read, so callers should keep the
+        /// result for the length of a paint.
+        /// </summary>
+        protected RendererBase Renderer
+        {
+            get
+            {
+                return RendererFactory.Create(this);
+            }
+        }
+
+        [DefaultValue(true)]
+        public bool ShowImage
+        {
+            get
+            {
+                return showImage;
+            }
+            set
+            {
+                if (showImage != value)
+                {
+                    showImage = value;
+                    Invalidate();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Text lives only in the editor, so it is read and written there rather than in the base
+        /// control.
+        /// </summary>
+        [Localizable(true), Bindable(true)]
+        public override string Text
+        {
+            get
+            {
+                return editor.Text;
+            }
+            set
+            {
+                editor.Text = value;
+            }
+        }
+    }
+}

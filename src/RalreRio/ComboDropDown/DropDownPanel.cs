@@ -1,0 +1,108 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using RalreRio;
+
+namespace RalreRio.ComboDropDown
+{
+    /// <summary>
+    /// Drop-down list window for a ComboBoxBase; it derives from NoActiveForm, so showing it takes
+    /// no focus.
+    /// </summary>
+    internal class DropDownPanel : NoActiveForm
+    {
+        object _comboBox;
+        Rectangle _ownerRect;
+
+        public DropDownPanel(ComboBoxBase comboBox)
+        {
+            this.BackColor = Color.White;
+            this._comboBox = comboBox;
+        }
+
+        private void HidePanel(object sender, System.EventArgs e)
+        {
+            base.Hide();
+        }
+
+        /// <summary>
+        /// r is the owner's rectangle in screen terms; size is the wanted list size.
+        /// </summary>
+        public void ResizeDropPanel(Rectangle r, Size size)
+        {
+            this._ownerRect = r;
+            ComboBoxBase ComBox;
+            ComBox = (ComboBoxBase)this._comboBox;
+            // Simple style puts the list at the owner's top instead of below it.
+            if (ComBox.DropDownStyle == ComboBoxStyle.Simple)
+            {
+                // Variable-height owner draw keeps its own ListHeight; other modes overwrite it
+                // with the requested height.
+                if (ComBox.DrawMode == DrawMode.OwnerDrawVariable)
+                {
+                    base.SetBounds(r.X, r.Y, size.Width - SystemInformation.VerticalScrollBarWidth - 1, ComBox.ListHeight + 2);
+                }
+                else
+                {
+                    ComBox.ListHeight = size.Height;
+                    base.SetBounds(r.X, r.Y, size.Width - SystemInformation.VerticalScrollBarWidth - 1, size.Height + 2);
+                }
+            }
+            else
+            {
+                if (ComBox.DrawMode == DrawMode.OwnerDrawVariable)
+                {
+                    base.SetBounds(r.X, r.Y + r.Height, size.Width - SystemInformation.VerticalScrollBarWidth - 1, ComBox.ListHeight + 2);
+                }
+                else
+                {
+                    ComBox.ListHeight = size.Height;
+                    // Opens above the owner when the list height is less than r.Y. Example: r.Y =
+                    // 500 and height 200 give a top of 500 - 200 - 3 = 297.
+                    if (ComBox.ListHeight < r.Y)
+                    {
+                        base.SetBounds(r.X, r.Y - size.Height - 3, size.Width - 15, size.Height + 2);
+                    }
+                    else
+                    {
+                        base.SetBounds(r.X, r.Y + r.Height, size.Width - 15, size.Height + 3);
+                    }
+                }
+            }
+        }
+
+        private void UpdatePanel()
+        {
+
+        }
+
+        protected void RefreshBounds()
+        {
+            ComboBoxBase ComBox;
+            ComBox = (ComboBoxBase)this._comboBox;
+            // Forwards the mouse-down filter only while the left button is up and the inner list
+            // has no right-button or pending move state.
+            if ((Control.ModifierKeys & Keys.LButton) != Keys.LButton && ComBox.InnerListBox.actEntityisRightButtonDown == 0 && ComBox.InnerListBox.MoveMesssagePost == 0)
+            {
+                base.OnFilterMessgaeMouseDown();
+            }
+        }
+
+        protected override void OnFilterMessgaeMouseDown()
+        {
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            // The handle is recorded only when the form is shown and its handle already exists.
+            if (base.Visible && base.IsHandleCreated)
+            {
+                this.BaseHandle = this.Handle;
+            }
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace RalreRio.Drawing
+{
+    /// <summary>
+    /// Draws text as a path so it can be outlined with two colors and thicknesses around the fill.
+    /// </summary>
+    public class TextDoubleOutlineStrategy : TextStrategyBase
+    {
+        protected bool _isDrawColorText;
+        protected Color _outlineColor1;
+        protected Color _outlineColor2;
+        protected Brush _textBrush;
+        protected Color _textColor;
+        protected int _thickness1;
+        protected int _thickness2;
+
+        public override bool DrawString(Graphics graphics, FontFamily fontFamily, FontStyle fontStyle, float fontSize, string text, Point point, StringFormat textFormat)
+        {
+            GraphicsPath path = null;
+            bool flag;
+            try
+            {
+                path = new GraphicsPath();
+                // A null format falls back to GenericTypographic, which leaves out the extra
+                // padding so the path starts at the given point.
+                if (textFormat == null)
+                {
+                    textFormat = StringFormat.GenericTypographic;
+                }
+                // AddString takes the style as an int, hence the cast from FontStyle.
+                path.AddString(text, fontFamily, (int)fontStyle, fontSize, point, textFormat);
+                this.DrawString(graphics, path);
+                flag = true;
+            }
+            catch
+            {
+                flag = false;
+            }
+            finally
+            {
+                if (path != null)
+                {
+                    path.Dispose();
+                }
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// Same as the point overload, but the text is laid out within the rectangle by the format.
+        /// </summary>
+        public override bool DrawString(Graphics graphics, FontFamily fontFamily, FontStyle fontStyle, float fontSize, string text, Rectangle rect, StringFormat textFormat)
+        {
+            GraphicsPath path = null;
+            bool flag;
+            try
+            {
+                path = new GraphicsPath();
+                if (textFormat == null)
+                {
+                    textFormat = StringFormat.GenericTypographic;
+                }
+                path.AddString(text, fontFamily, (int)fontStyle, fontSize, rect, textFormat);
+                this.DrawString(graphics, path);
+                flag = true;
+            }
+            catch
+            {
+                flag = false;
+            }
+            finally
+            {
+                if (path != null)
+                {
+                    path.Dispose();
+                }
+            }
+            return flag;
+        }
+
+
+        void DrawString(Graphics graphics, GraphicsPath path)
+        {
+
+        }
+    }
+}

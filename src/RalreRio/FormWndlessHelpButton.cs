@@ -1,0 +1,58 @@
+using System.ComponentModel;
+using System.Drawing;
+
+namespace RalreRio
+{
+    [ToolboxItem(false)]
+    [DesignTimeVisible(false)]
+    public class FormWndlessHelpButton : FormWndlessBoxButton
+    {
+        Font _helpFont;
+        string _helpingfo;
+
+        /// <summary>
+        /// Clears the font and text references without disposing the font, then lets the base class
+        /// release its own resources.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            _helpFont = null;
+            _helpingfo = null;
+            base.Dispose(disposing);
+        }
+
+        public FormWndlessHelpButton()
+        {
+
+        }
+
+
+        public Font Font
+        {
+            get { return _helpFont; }
+            set
+            {
+                // Fonts are compared by reference, so an equal but separate Font instance is still
+                // stored.
+                if (_helpFont != value)
+                {
+                    _helpFont = value;
+                }
+            }
+        }
+
+        public string Text
+        {
+            get { return _helpingfo; }
+            set
+            {
+                // String comparison is by value, so assigning the same text again does nothing.
+                if (_helpingfo != value)
+                {
+                    _helpingfo = value;
+                }
+            }
+        }
+
+    }
+}

@@ -1,0 +1,320 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.ComponentModel;
+using RalreRio.Win32;
+using RalreRio.Win32.Enum;
+using NativeStructs3;
+
+namespace RalreRio
+{
+    /// <summary>
+    /// Overlay that fills its parent and stays hidden until Loading is called. It centres a
+    /// bordered panel holding the message and an optional image.
+    /// </summary>
+    public class LoadingControlContainer : Control
+    {
+        private Control control1;
+        private Image image1;
+        private int int1 =-1;
+        private Label label1;
+        private Panel panel1;
+        private PictureBox picture1;
+        private Status status1 = Status.Loading;
+        private string string1;
+        private string string2;
+
+
+        #region Constructor
+        public LoadingControlContainer()
+        {
+            this.Init();
+            this.label1.Text = this.LoadingText;
+        }
+        public LoadingControlContainer(bool useErrorEvent)
+        {
+          
+
+            this.Init();
+            this.label1.Text = this.LoadingText;
+        }
+        #endregion
+
+        #region Method
+        /// <summary>
+        /// Success hides the overlay and makes Loaded true. Failure keeps it visible and swaps the
+        /// message for ErrorText.
+        /// </summary>
+        public void Completed(bool success)
+        {
+            if (success)
+            {
+                this.status1 = Status.Completed;
+                this.Hide();
+            }
+            else
+            {
+                this.status1 = Status.Error;
+                this.label1.Text = this.ErrorText;
+                this.Show();
+            }
+        }
+        #endregion
+
+        #region OverWrite  Method
+        /// <summary>
+        /// 销毁
+        /// </summary>
+        /// <param name="disposing"></param>
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+        }
+      
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            // Recentre the panel before the base raises SizeChanged.
+            this.ResetLabelSize();
+            base.OnSizeChanged(e);
+        }
+       
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            // Escape is consumed only while loading. In the Completed or Error state, and for
+            // every other key, normal command handling applies.
+            if ((keyData != Keys.Escape) || (this.status1 != Status.Loading))
+            {
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
+            // Dismissing with Escape leaves the status at Loading, so Loaded stays false.
+            this.Hide();
+            return true;
+        }
+        #endregion
+
+        #region Public  Metohd
+        public void Error()
+        {
+            this.Completed(false);
+        }
+        public void Loading()
+        {
+            this.status1 = Status.Loading;
+            this.Show();
+        }
+       
+        /// <summary>
+        /// Recomputes the panel size and position before repainting.
+        /// </summary>
+        public void Refresh()
+        {
+            this.ResetLabelSize();
+            base.Refresh();
+        }
+        #endregion
+
+        #region Private Method
+        /// <summary>
+        /// 初始化
+        /// </summary>
+        private void Init()
+        {
+            // The child controls must exist before the LoadingText and LoadingImage setters below
+            // run, since both write to them and the image setter measures through panel1.
+            this.label1 = new Label();
+            this.picture1 = new PictureBox();
+            this.panel1 = new Panel();
+            this.label1.Size = new Size(0x1c, 0x1c);
+            this.label1.TabIndex = 0;
+            this.label1.ImageAlign = ContentAlignment.MiddleCenter;
+            this.label1.TextAlign = ContentAlignment.TopCenter;
+            this.picture1.Size = (Size)new Point(0x1c, 0x1c);
+            this.picture1.SizeMode = PictureBoxSizeMode.AutoSize;
+            this.panel1.Size = (Size)new Point(150, 150);
+            this.panel1.Anchor = ((AnchorStyles.Bottom | AnchorStyles.Top) | AnchorStyles.Left) | AnchorStyles.Right;
+            this.panel1.BackColor = Color.Transparent;
+            this.panel1.BorderStyle = BorderStyle.FixedSingle;
+            this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.picture1);
+            this.panel1.Location = new Point(0, 0);
+            this.panel1.TabIndex = 20;
+            this.Controls.Add(this.panel1);
+            this.ResetLabelSize();
+            this.ForeColor = Color.Black;
+            this.Dock = DockStyle.Fill;
+            // Starts hidden; Loading shows it.
+            this.Visible = false;
+            this.TabStop = false;
+            this.LoadingText = "加载中...";
+            this.ErrorText = "加载失败，请重试！";
+            this.LoadingImage = null;
+            this.SendToBack();
+        }
+        /// <summary>
+        /// Sizes label and picture to the measured text plus 4 px. The width grows by the image
+        /// width plus 6, and the height becomes the image height plus 6 when the image is at least
+        /// as tall. The panel adds 10 px and is centred. E.g. text 60x14 with a 16x16 image gives
+        /// 86x18, a 96x28 panel, placed at (152,136) in a 400x300 container.
+        /// </summary>
+        private void ResetLabelSize()
+        {
+            Size size;
+            using (Graphics graphics = this.panel1.CreateGraphics())
+            {
+                size = graphics.MeasureString(this.label1.Text, this.label1.Font).ToSize();
+            }
+            size.Width += 4;
+            size.Height += 4;
+            if (this.image1 != null)
+            {
+                if (this.image1.Size.Height >= size.Height)
+                {
+                    size.Height = this.image1.Size.Height + 6;
+                }
+                size.Width += this.image1.Size.Width + 6;
+            }
+            this.label1.Size =size;
+            this.picture1.Size =size;
+            if (this.picture1.Image != null)
+            {
+                // Vertically centres the image at x 4. A label height of 18 and an image height of
+                // 16 put its top at 1.
+                this.picture1.Location =new Point(4, ((this.label1.Height - this.picture1.Image.Height) / 2));
+            }
+            this.panel1.Size=new Size((size.Width + 10), (size.Height + 10));
+            this.panel1.Location=new Point(((this.Width - this.panel1.Width) / 2),((this.Height - this.panel1.Height) / 2));
+            base.Refresh();
+        }
+        private void Show(bool show)
+        {
+            if (!this.Visible &&show)
+            {
+                this.int1 = -1;
+            }
+            if (show)
+            {
+                this.Visible = true;
+                this.BringToFront();
+            }
+        }
+        #endregion
+
+        #region Properties
+        [Browsable(false)]
+        public Control Control
+        {
+            get
+            {
+                return this.control1;
+            }
+            set
+            {
+                // Detach the previously hosted control from its parent before adopting the new
+                // one.
+                if (this.control1 != null)
+                {
+                    if (this.control1.Parent != null)
+                    {
+                        this.control1.Parent.Controls.Remove(this.control1);
+                    }
+                    this.Controls.Clear();
+                }
+                else if (this.Parent != null)
+                {
+                    this.Parent.Controls.Remove(this);
+                }
+                if (value != null)
+                {
+                    value.Visible = true;
+                    // The hosted control fills the container.
+                    value.Dock = DockStyle.Fill;
+                    this.Controls.Add(value);
+                    value.Parent = this;
+                    if (this.Parent != null)
+                    {
+                        this.Parent.Controls.Add(this);
+                        this.Location = value.Location;
+                        this.Size = value.Size;
+                        this.Visible = false;
+                        // value.Dock was just set to Fill, so the container also fills its parent.
+                        this.Dock = value.Dock;
+                        this.Anchor = value.Anchor;
+                        this.Visible=true;
+                        this.BringToFront();
+                        this.ResetLabelSize();
+                    }
+                    this.control1 = value;
+                }
+            }
+        }
+        /// <summary>
+        /// 加载失败文本
+        /// </summary>
+        [DefaultValue("加载失败，请重试！")]
+        public string ErrorText
+        {
+            get
+            {
+                return this.string2;
+            }
+            set
+            {
+                this.string2 = value;
+            }
+        }
+        [Browsable(false)]
+        public bool Loaded
+        {
+            get
+            {
+                // True only after Completed(true); Loading and Error both read as false.
+                return (this.status1 == Status.Completed);
+            }
+        }
+        /// <summary>
+        /// 加载图标
+        /// </summary>
+        [DefaultValue(typeof(Image), "")]
+        public Image LoadingImage
+        {
+            get
+            {
+                return this.image1;
+            }
+            set
+            {
+                this.image1 = value;
+                this.picture1.Image = this.image1;
+                this.ResetLabelSize();
+            }
+        }
+        /// <summary>
+        /// 加载文本
+        /// </summary>
+        [DefaultValue("加载中...")]
+        public string LoadingText
+        {
+            get
+            {
+                return this.string1;
+            }
+            set
+            {
+                this.string1 = value;
+                this.label1.Text = this.string1;
+            }
+        }
+      
+        #endregion
+
+        /// <summary>
+        /// Loading is the initial state.
+        /// </summary>
+        public enum Status
+        {
+            Loading,
+            Completed,
+            Error
+        }
+    }
+}
