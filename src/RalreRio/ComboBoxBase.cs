@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using DesignerSupport;
+using RalreRio.ComboDropDown;
 
 namespace RalreRio
 {
@@ -24,6 +26,15 @@ namespace RalreRio
         /// </summary>
         private readonly object EnterKeyPressedKey = new object();
         private WatermarkTextBox editor;
+        private ComboBoxStyle dropDownStyle = ComboBoxStyle.DropDown;
+        private DrawMode drawMode = DrawMode.Normal;
+        private bool integralHeight;
+        private int listHeight;
+        /// <summary>
+        /// The drop-down panel that shows the list, and the list in it; a subclass sets both.
+        /// </summary>
+        internal DropDownPanel editorControlWrapper;
+        private ListBoxEx innerListBox;
 
         public event EventHandler EnterKeyPressed
         {
@@ -269,6 +280,32 @@ namespace RalreRio
             }
         }
 
+        [DefaultValue(typeof(AutoCompleteMode), "0")]
+        protected AutoCompleteMode AutoCompleteModeCore
+        {
+            get
+            {
+                return editor.AutoCompleteMode;
+            }
+            set
+            {
+                editor.AutoCompleteMode = value;
+            }
+        }
+
+        [DefaultValue(typeof(AutoCompleteSource), "128")]
+        protected AutoCompleteSource AutoCompleteSourceCore
+        {
+            get
+            {
+                return editor.AutoCompleteSource;
+            }
+            set
+            {
+                editor.AutoCompleteSource = value;
+            }
+        }
+
         [DefaultValue(typeof(Image), "")]
         public Image DefaultImage
         {
@@ -317,6 +354,44 @@ namespace RalreRio
                     dropdownButtonState = value;
                     Invalidate();
                 }
+            }
+        }
+
+        [DefaultValue(DrawMode.Normal)]
+        public DrawMode DrawMode
+        {
+            get
+            {
+                return drawMode;
+            }
+            set
+            {
+                drawMode = value;
+            }
+        }
+
+        /// <summary>
+        /// Whether the list is shown.
+        /// </summary>
+        [Browsable(false)]
+        public bool DroppedDown
+        {
+            get
+            {
+                return editorControlWrapper != null && editorControlWrapper.Visible;
+            }
+        }
+
+        [DefaultValue(ComboBoxStyle.DropDown)]
+        public ComboBoxStyle DropDownStyle
+        {
+            get
+            {
+                return dropDownStyle;
+            }
+            set
+            {
+                dropDownStyle = value;
             }
         }
 
@@ -373,6 +448,54 @@ namespace RalreRio
 
                 // base.Font already raises FontChanged, so handlers run a second time here.
                 OnFontChanged(EventArgs.Empty);
+            }
+        }
+
+        [DefaultValue(false)]
+        public bool IntegralHeight
+        {
+            get
+            {
+                return integralHeight;
+            }
+            set
+            {
+                integralHeight = value;
+            }
+        }
+
+        internal ListBoxEx InnerListBox
+        {
+            get
+            {
+                return innerListBox;
+            }
+            set
+            {
+                innerListBox = value;
+            }
+        }
+
+        internal bool isHelperHandleCreated
+        {
+            get
+            {
+                return editorControlWrapper != null && editorControlWrapper.IsHandleCreated;
+            }
+        }
+
+        /// <summary>
+        /// The height the drop-down panel gave the list.
+        /// </summary>
+        internal int ListHeight
+        {
+            get
+            {
+                return listHeight;
+            }
+            set
+            {
+                listHeight = value;
             }
         }
 

@@ -1,12 +1,14 @@
 using System.Windows.Forms;
 using System.Drawing;
+using RalreRio.ColorManager;
+using RalreRio.Globalization;
 
 namespace RalreRio
 {	
 	/// <summary>
 	/// Class contains default colors.
 	/// </summary>
-	public class DefaultColorTable
+	public class DefaultColorTable : ColorTableBase
 	{
 		#region Private(protected) variables
 
@@ -153,6 +155,7 @@ namespace RalreRio
 		/// Constructor.
 		/// </summary>
 		public DefaultColorTable()
+			: this(CSScanOption.StyleDefaultColor())
 		{
 		}
 
@@ -161,6 +164,7 @@ namespace RalreRio
 		/// </summary>		
 		public DefaultColorTable(Color baseColor)
 		{
+			this.Base = baseColor;
 		}
 
 		#endregion
@@ -172,6 +176,77 @@ namespace RalreRio
 		/// </summary>
 		protected virtual void SetColorsFromBaseColor()
 		{
+			HSLColor hsl = new HSLColor(_base);
+			_fore = ContrastColor(_base);
+			_back = Lighter(hsl, 0.95);
+			_backNormal = Lighter(hsl, 0.85);
+			_backHover = Lighter(hsl, 0.6);
+			_backPressed = Darker(hsl, 0.15);
+			_border = Darker(hsl, 0.2);
+			_innerBorder = Lighter(hsl, 0.9);
+			_boxButtonBorder = Darker(hsl, 0.3);
+			_dropDownImageBack = _base;
+			_separator = Lighter(hsl, 0.7);
+			_separatorShadow = Lighter(hsl, 0.97);
+			_linkText = Darker(hsl, 0.3);
+			_captionActive = _base;
+			_captionDeactive = Lighter(hsl, 0.4);
+			_captionText = ContrastColor(_base);
+			_controlBoxActive = _base;
+			_controlBoxDeactive = _captionDeactive;
+			_controlBoxHover = Lighter(hsl, 0.25);
+			_controlBoxPressed = Darker(hsl, 0.2);
+			_controlCloseBoxHover = Lighter(hsl, 0.35);
+			_controlCloseBoxPressed = Darker(hsl, 0.3);
+			_toolStripSeparator = _separator;
+			_toolStripSeparatorShadow = _separatorShadow;
+			_selectedFore = ContrastColor(_backHover);
+			_formBorder = Darker(hsl, 0.3);
+			_formInnerBorder = Lighter(hsl, 0.5);
+		}
+
+		/// <summary>
+		/// The base colour moved towards white by amount (0 to 1).
+		/// </summary>
+		private static Color Lighter(HSLColor hsl, double amount)
+		{
+			return new HSLColor(hsl.Hue, hsl.Saturation, hsl.Luminance + (1 - hsl.Luminance) * amount).Color;
+		}
+
+		/// <summary>
+		/// The base colour moved towards black by amount (0 to 1).
+		/// </summary>
+		private static Color Darker(HSLColor hsl, double amount)
+		{
+			return new HSLColor(hsl.Hue, hsl.Saturation, hsl.Luminance * (1 - amount)).Color;
+		}
+
+		/// <summary>
+		/// Black on light colours, white on dark ones.
+		/// </summary>
+		private static Color ContrastColor(Color color)
+		{
+			return (color.R * 299 + color.G * 587 + color.B * 114) / 1000 > 150 ? Color.Black : Color.White;
+		}
+
+		/// <summary>
+		/// The colour as a table takes it for its base: opaque, compared by its ARGB value.
+		/// </summary>
+		public Color GetBaseColor(Color color)
+		{
+			return Color.FromArgb(255, color);
+		}
+
+		public override Color this[SkinColorTable key]
+		{
+			get
+			{
+				return this.Base;
+			}
+			set
+			{
+				this.Base = value;
+			}
 		}
 		#endregion
 
@@ -232,14 +307,16 @@ namespace RalreRio
 		/// </summary>
 		public virtual Color Base
 		{
-			// Base is the only colour with a setter. The others change only when a subclass writes
-			// the protected fields or overrides a getter.
+			// Base is the only colour with a setter. Setting it derives every other colour from it
+			// again.
 			get
 			{
 				return _base;
 			}
 			set
 			{
+				_base = GetBaseColor(value);
+				SetColorsFromBaseColor();
 			}
 		}
 

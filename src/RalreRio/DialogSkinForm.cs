@@ -12,7 +12,7 @@ namespace RalreRio
         private void InitializeComponent()
         {
             this.bottomPanel.SuspendLayout();
-
+            this.bottomPanel.Visible = true;
             this.bottomPanel.ResumeLayout(false);
         }
         /// <summary>

@@ -22,6 +22,15 @@ namespace RalreRio
 
         public FormEx()
         {
+            _borderWidth = 3;
+            _captionHeight = 24;
+            _closeBoxSize = new Size(45, 22);
+            _controlBoxOffset = new Point(8, 0);
+            _helpBoxSize = new Size(30, 22);
+            _maximizeBoxSize = new Size(30, 22);
+            _minimizeBoxSize = new Size(30, 22);
+            _radius = 6;
+            _roundStyle = RoundStyle.All;
         }
 
         #region IFormInfo 成员
@@ -31,10 +40,12 @@ namespace RalreRio
         {
             get
             {
-                return 0;
+                return _borderWidth;
             }
             set
             {
+                _borderWidth = value;
+                base.Invalidate();
             }
         }
 
@@ -48,10 +59,12 @@ namespace RalreRio
         {
             get
             {
-                return null;
+                return _captionFont ?? SystemFonts.CaptionFont;
             }
             set
             {
+                _captionFont = value;
+                base.Invalidate();
             }
         }
 
@@ -60,10 +73,12 @@ namespace RalreRio
         {
             get
             {
-                return 0;
+                return _captionHeight;
             }
             set
             {
+                _captionHeight = value;
+                base.Invalidate();
             }
         }
 
@@ -76,10 +91,12 @@ namespace RalreRio
         {
             get
             {
-                return Size.Empty;
+                return _closeBoxSize;
             }
             set
             {
+                _closeBoxSize = value;
+                base.Invalidate();
             }
         }
 
@@ -92,10 +109,12 @@ namespace RalreRio
         {
             get
             {
-                return Point.Empty;
+                return _controlBoxOffset;
             }
             set
             {
+                _controlBoxOffset = value;
+                base.Invalidate();
             }
         }
 
@@ -104,10 +123,12 @@ namespace RalreRio
         {
             get
             {
-                return Size.Empty;
+                return _helpBoxSize;
             }
             set
             {
+                _helpBoxSize = value;
+                base.Invalidate();
             }
         }
 
@@ -116,10 +137,12 @@ namespace RalreRio
         {
             get
             {
-                return Size.Empty;
+                return _maximizeBoxSize;
             }
             set
             {
+                _maximizeBoxSize = value;
+                base.Invalidate();
             }
         }
 
@@ -128,10 +151,12 @@ namespace RalreRio
         {
             get
             {
-                return Size.Empty;
+                return _minimizeBoxSize;
             }
             set
             {
+                _minimizeBoxSize = value;
+                base.Invalidate();
             }
         }
 
@@ -140,10 +165,12 @@ namespace RalreRio
         {
             get
             {
-                return 0;
+                return _radius;
             }
             set
             {
+                _radius = value;
+                this.SetWindowRegion(true);
             }
         }
 
@@ -155,21 +182,41 @@ namespace RalreRio
         {
             get
             {
-                return default(RoundStyle);
+                return _roundStyle;
             }
             set
             {
+                _roundStyle = value;
+                this.SetWindowRegion(true);
             }
         }
 
         #endregion
 
+        /// <summary>
+        /// Rebuilds the region once the window exists and its size differs from the region's.
+        /// </summary>
         private void UpdateRegion()
         {
+            if (base.IsHandleCreated && (_windowRegion == null || _windowRegion.Size != base.Size))
+            {
+                this.SetWindowRegion(true);
+            }
         }
 
         private void SetWindowRegion(bool fRedraw)
         {
+            WindowRegion old = _windowRegion;
+            _windowRegion = new WindowRegion(base.Size, _radius, _roundStyle);
+            base.Region = _windowRegion.CreateRegion();
+            if (old != null)
+            {
+                old.Dispose();
+            }
+            if (fRedraw)
+            {
+                base.Invalidate();
+            }
         }
 
         /// <summary>
@@ -178,6 +225,8 @@ namespace RalreRio
         /// </summary>
         protected override void OnCreateControl()
         {
+            base.OnCreateControl();
+            this.SetWindowRegion(false);
         }
 
         /// <summary>
@@ -186,6 +235,12 @@ namespace RalreRio
         /// </summary>
         protected override void OnHandleDestroyed(EventArgs e)
         {
+            base.OnHandleDestroyed(e);
+            if (_windowRegion != null)
+            {
+                _windowRegion.Dispose();
+                _windowRegion = null;
+            }
         }
 
         /// <summary>
@@ -194,6 +249,8 @@ namespace RalreRio
         /// </summary>
         protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
         {
+            base.SetBoundsCore(x, y, width, height, specified);
+            this.UpdateRegion();
         }
 
         /// <summary>
@@ -202,6 +259,8 @@ namespace RalreRio
         /// </summary>
         protected override void SetClientSizeCore(int x, int y)
         {
+            base.SetClientSizeCore(x, y);
+            this.UpdateRegion();
         }
     }
 }
@@ -336,6 +395,25 @@ namespace RalreRio.Drawing
         /// 填充色（文字内部的颜色）。
         /// </summary>
         protected Color _textColor;
+
+        public ExtrudeStrategy(Color textColor, Color outlineColor, int thickness, int offsetX, int offsetY)
+            : base(thickness)
+        {
+            this._textColor = textColor;
+            this._outlineColor = outlineColor;
+            this._offsetX = offsetX;
+            this._offsetY = offsetY;
+            this._isDrawColorText = true;
+        }
+
+        public ExtrudeStrategy(Brush textBrush, Color outlineColor, int thickness, int offsetX, int offsetY)
+            : base(thickness)
+        {
+            this._textBrush = textBrush;
+            this._outlineColor = outlineColor;
+            this._offsetX = offsetX;
+            this._offsetY = offsetY;
+        }
 
         /// <summary>
         /// 按照字体名称、字体样式、字体大小、坐标位置和文本输出顺序绘制文本。

@@ -21,7 +21,7 @@ namespace RalreRio
             get { return _boxOrder; }
             set
             {
-
+                _boxOrder = value;
             }
         }
 
@@ -32,7 +32,7 @@ namespace RalreRio
             get { return boxStyle; }
             set
             {
-
+                boxStyle = value;
             }
         }
 

@@ -17,10 +17,12 @@ public class FormWndlessControlCollection : CollectionBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         add
         {
+            wndlessControlAdded += value;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         remove
         {
+            wndlessControlAdded -= value;
         }
     }
 
@@ -30,7 +32,13 @@ public class FormWndlessControlCollection : CollectionBase
     [MethodImpl(MethodImplOptions.NoInlining)]
     public int Add(FormWndlessControl control)
     {
-        return 0;
+        int index = List.Add(control);
+        FormWndlessControlAddEventHandler handler = wndlessControlAdded;
+        if (handler != null)
+        {
+            handler(this, new FormWndlessControlAddEventArgs(index));
+        }
+        return index;
     }
 
     /// <summary>
@@ -41,7 +49,7 @@ public class FormWndlessControlCollection : CollectionBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return null;
+            return (FormWndlessControl)List[index];
         }
     }
 

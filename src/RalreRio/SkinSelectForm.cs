@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RalreRio.ColorManager;
 using SkinControls;
+using RalreRio.Skinning;
 
 namespace RalreRio
 {

@@ -29,6 +29,6 @@ namespace RalreRio
         }
 
         private bool disposed;
-        private p.ItemRenderer renderer;
+        private ItemRenderer renderer;
     }
 }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using WkyFqGiaa4Ah5mjSMT;
+using DesignerSupport;
 
 namespace RalreRio
 {

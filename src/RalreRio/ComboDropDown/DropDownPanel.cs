@@ -71,6 +71,14 @@ namespace RalreRio.ComboDropDown
             }
         }
 
+        /// <summary>
+        /// Places the panel for the owner again, at the given size.
+        /// </summary>
+        public void ApplyLayout(Size size)
+        {
+            this.ResizeDropPanel(this._ownerRect, size);
+        }
+
         private void UpdatePanel()
         {
 

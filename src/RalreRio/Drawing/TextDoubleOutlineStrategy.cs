@@ -17,6 +17,27 @@ namespace RalreRio.Drawing
         protected int _thickness1;
         protected int _thickness2;
 
+        public TextDoubleOutlineStrategy(Color textColor, Color outlineColor1, Color outlineColor2, int thickness1, int thickness2)
+            : base(thickness1)
+        {
+            this._textColor = textColor;
+            this._outlineColor1 = outlineColor1;
+            this._outlineColor2 = outlineColor2;
+            this._thickness1 = thickness1;
+            this._thickness2 = thickness2;
+            this._isDrawColorText = true;
+        }
+
+        public TextDoubleOutlineStrategy(Brush textBrush, Color outlineColor1, Color outlineColor2, int thickness1, int thickness2)
+            : base(thickness1)
+        {
+            this._textBrush = textBrush;
+            this._outlineColor1 = outlineColor1;
+            this._outlineColor2 = outlineColor2;
+            this._thickness1 = thickness1;
+            this._thickness2 = thickness2;
+        }
+
         public override bool DrawString(Graphics graphics, FontFamily fontFamily, FontStyle fontStyle, float fontSize, string text, Point point, StringFormat textFormat)
         {
             GraphicsPath path = null;

@@ -16,6 +16,21 @@ namespace RalreRio.Drawing
 
 		protected Color _textColor = Color.Black;
 
+		public TextOutlineStrategy(Color textColor, Color outlineColor, int thickness)
+			: base(thickness)
+		{
+			this._textColor = textColor;
+			this._outlineColor = outlineColor;
+			this._isDrawColorText = true;
+		}
+
+		public TextOutlineStrategy(Brush textBrush, Color outlineColor, int thickness)
+			: base(thickness)
+		{
+			this._textBrush = textBrush;
+			this._outlineColor = outlineColor;
+		}
+
 		public override bool DrawString(Graphics graphics, FontFamily fontFamily, FontStyle fontStyle, float fontSize, string text, Point point, StringFormat textFormat)
 		{
 			// Pen and path are disposed on exit; the fill brush at the color branch is created per

@@ -68,12 +68,15 @@ namespace RalreRio.Skinning {
                 bkClr=Color.White;            
             }            
             e.Graphics.SmoothingMode=SmoothingMode.HighQuality;
-            e.Graphics.FillPath(new SolidBrush(bkClr),ControllerPaintHelper.GetRoundRectPath(rect,8,RoundStyle.All,false));
+            e.Graphics.FillPath(new SolidBrush(bkClr),GraphicsPathHelper.CreatePath(rect,8,RoundStyle.All,false));
             // The border path is one pixel smaller so its right and bottom edges stay inside the
             // client area.
-            e.Graphics.DrawPath(new Pen(borderColor,1f),ControllerPaintHelper.GetRoundRectPath(new Rectangle(rect.X,rect.Y,rect.Width-1,rect.Height-1),8,RoundStyle.All,true));
+            e.Graphics.DrawPath(new Pen(borderColor,1f),GraphicsPathHelper.CreatePath(new Rectangle(rect.X,rect.Y,rect.Width-1,rect.Height-1),8,RoundStyle.All,true));
         }
         
+        public void PicturePaint2(Point point, bool hover, bool repaint) {
+        }
+
         [DefaultValue(false)]
         public bool UseSkinBackground {
             get {

@@ -85,7 +85,7 @@ namespace RalreRio.Utility
 		{
 			// The same hotkey always builds the same name, so Unregister finds the atom Register
 			// used. A hash of 0x1A2B with key code 0x41 gives "RalreRio.HotkeyID:1A2B00000041".
-			return string.Format("{0}{1:X4}{2:X8}", AtomPrefix, e.GetHashCode(), (int)e.KeyCode);
+			return string.Format("{0}{1:X4}{2:X8}", AtomPrefix, e.GetHashCode(), (int)e.Keys);
 		}
 
 		public bool RegisterHotkey(Hotkey hotkey, EventHandler hotkeyPressed)
@@ -94,7 +94,7 @@ namespace RalreRio.Utility
 			// Keys.KeyCode strips the modifier bits from the key, and the modifiers are passed
 			// separately. A handler is stored only if registration succeeds. Registering again
 			// replaces the earlier handler.
-			if (RegisterHotKey(this.hotkeyWindow.Handle, num, (int)hotkey.Modifiers, (int)(hotkey.KeyCode & Keys.KeyCode)))
+			if (RegisterHotKey(this.hotkeyWindow.Handle, num, (int)hotkey.Modifiers, (int)(hotkey.Keys & Keys.KeyCode)))
 			{
 				this.handlers[num] = hotkeyPressed;
 				return true;

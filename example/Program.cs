@@ -1,0 +1,23 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using RalreRio;
+
+namespace RalreRio.Example
+{
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main()
+        {
+            Application.EnableVisualStyles();
+            Form form = new Form { Text = "RalreRio example", ClientSize = new Size(420, 300) };
+            FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(12) };
+            panel.Controls.Add(new WatermarkTextBox { EmptyTextTip = "User name", Width = 220 });
+            panel.Controls.Add(new PasswordTextBox { Width = 220 });
+            panel.Controls.Add(new CheckBoxEx { Text = "Remember me", Width = 220, Checked = true });
+            form.Controls.Add(panel);
+            Application.Run(form);
+        }
+    }
+}

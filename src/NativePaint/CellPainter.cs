@@ -1,0 +1,6 @@
+namespace NativePaint
+{
+	internal class CellPainter
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RalreRio
+{
+    internal class ItemRenderer
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace RoundedForms
+{
+	internal class RoundedForm : Form
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace ScrollBarHooks
+{
+	internal class ScrollBarNativeWindow : NativeWindow
+	{
+	}
+}

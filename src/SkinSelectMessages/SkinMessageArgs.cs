@@ -1,0 +1,8 @@
+using System;
+
+namespace SkinSelectMessages
+{
+	internal class SkinMessageArgs : EventArgs
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace Storage
+{
+    internal enum ItemKind
+    {
+    }
+}
