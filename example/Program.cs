@@ -16,6 +16,10 @@ namespace RalreRio.Example
             panel.Controls.Add(new WatermarkTextBox { EmptyTextTip = "User name", Width = 220 });
             panel.Controls.Add(new PasswordTextBox { Width = 220 });
             panel.Controls.Add(new CheckBoxEx { Text = "Remember me", Width = 220, Checked = true });
+            WatermarkSearchBox search = new WatermarkSearchBox { EmptyTextTip = "Search", Width = 220 };
+            search.DropDownMenu.Items.Add("Recent");
+            search.DropDownMenu.Items.Add("Favourites");
+            panel.Controls.Add(search);
             form.Controls.Add(panel);
             Application.Run(form);
         }

@@ -94,8 +94,12 @@ namespace RalreRio
             editor.ForeColor = ForeColor;
         }
 
+        /// <summary>
+        /// Places the editor left of the dropdown button, centred in height.
+        /// </summary>
         protected void ResetLayout()
         {
+            editor.SetBounds(3, (Height - editor.Height) / 2, Math.Max(0, Width - DropdownButtonRect.Width - 4), editor.Height);
         }
 
         /// <summary>
@@ -219,6 +223,13 @@ namespace RalreRio
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
+            ResetLayout();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Renderer.Paint(DropdownButtonState, e.Graphics, ClientRectangle, ContainsFocus, DropdownButtonRect);
         }
 
         protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)

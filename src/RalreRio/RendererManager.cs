@@ -22,12 +22,11 @@ namespace RalreRio{
 		/// </summary>
 		public static void SetBaseColor(System.Drawing.Color baseColor, SkinStyle style)
 		{
-			// The colour is checked against the default table, but the write goes to the table
-			// chosen by style.
+			// The colour is checked against, and written to, the table chosen by style.
 			System.Drawing.Color color = _defColorTable.GetBaseColor(baseColor);
-			if (color!=_defColorTable[SkinColorTable.BaseColor])
+			ColorTableBase bs = (style == SkinStyle.Default)?_2styleColorTable.defColorTable:_2styleColorTable.styleColorTable;
+			if (color!=bs[SkinColorTable.BaseColor])
 			{
-				ColorTableBase bs = (style == SkinStyle.Default)?_2styleColorTable.defColorTable:_2styleColorTable.styleColorTable;
 				bs[SkinColorTable.BaseColor]=color;
 				// Listeners hear of the change only once a renderer exists.
 				if (_renderer != null && RendererChanged != null)

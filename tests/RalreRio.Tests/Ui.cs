@@ -58,6 +58,11 @@ namespace RalreRio.Tests
         {
             control.Focus();
             Pump(50);
+            Key(keys);
+        }
+
+        public static void Key(string keys)
+        {
             Xdo("key --delay 20 " + keys);
         }
 
