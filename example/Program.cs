@@ -20,6 +20,9 @@ namespace RalreRio.Example
             search.DropDownMenu.Items.Add("Recent");
             search.DropDownMenu.Items.Add("Favourites");
             panel.Controls.Add(search);
+            Button message = new Button { Text = "Message box", Width = 120 };
+            message.Click += delegate { MessageBoxEx.Show(form, "Save the changes?", "RalreRio", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question); };
+            panel.Controls.Add(message);
             form.Controls.Add(panel);
             Application.Run(form);
         }

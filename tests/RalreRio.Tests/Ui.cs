@@ -79,6 +79,13 @@ namespace RalreRio.Tests
             Xdo("mousemove --sync " + screen.X + " " + screen.Y);
         }
 
+        public static void Drag(Point from, Point to)
+        {
+            Xdo("mousemove --sync " + from.X + " " + from.Y + " mousedown 1");
+            Xdo("mousemove --sync " + to.X + " " + to.Y);
+            Xdo("mouseup 1");
+        }
+
         public static Bitmap Capture(Control control)
         {
             Pump();
@@ -104,6 +111,15 @@ namespace RalreRio.Tests
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// Clicks without waiting, for a window whose modal loop must go on running meanwhile.
+        /// </summary>
+        public static void ClickLater(Control control, Point point)
+        {
+            Point screen = control.PointToScreen(point);
+            Process.Start(new ProcessStartInfo("xdotool", "mousemove --sync " + screen.X + " " + screen.Y + " click 1") { UseShellExecute = false }).Dispose();
         }
 
         private static void Xdo(string args)
