@@ -11,7 +11,15 @@ namespace RalreRio.Example
         private static void Main()
         {
             Application.EnableVisualStyles();
-            Form form = new Form { Text = "RalreRio example", ClientSize = new Size(420, 300) };
+            ZenvidexMainSkinForm form = new ZenvidexMainSkinForm { ClientSize = new Size(420, 320) };
+            Bitmap avatar = new Bitmap(20, 20);
+            using (Graphics g = Graphics.FromImage(avatar))
+            {
+                g.Clear(Color.SteelBlue);
+                g.FillEllipse(Brushes.White, 5, 2, 10, 10);
+                g.FillEllipse(Brushes.White, 2, 12, 16, 12);
+            }
+            form.SetUserInfo(avatar, "RalreRio", "example");
             FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(12) };
             panel.Controls.Add(new WatermarkTextBox { EmptyTextTip = "User name", Width = 220 });
             panel.Controls.Add(new PasswordTextBox { Width = 220 });

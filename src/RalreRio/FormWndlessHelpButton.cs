@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace RalreRio
 {
@@ -24,6 +25,13 @@ namespace RalreRio
         public FormWndlessHelpButton()
         {
 
+        }
+
+        public override void OnPaint(Graphics graphics)
+        {
+            base.OnPaint(graphics);
+            TextRenderer.DrawText(graphics, _helpingfo, _helpFont ?? SystemFonts.CaptionFont, this.Bounds, this.Renderer.Style.ButtonStyle().FontColor,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
         }
 
 

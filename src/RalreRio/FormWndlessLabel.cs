@@ -34,7 +34,7 @@ namespace RalreRio
         public override void OnPaint(Graphics graphics)
         {
             Rectangle rect = new Rectangle(this.Bounds.X + this.TextLocation.X, this.Bounds.Y + this.TextLocation.Y, this.Bounds.Width - this.TextLocation.X, this.Bounds.Height - this.TextLocation.Y);
-            TextRenderer.DrawText(graphics, this.Text, _font, rect, _foreColor, TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis);
+            TextRenderer.DrawText(graphics, this.Text, _font, rect, _foreColor, TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis | TextFormatFlags.VerticalCenter);
         }
     }
 

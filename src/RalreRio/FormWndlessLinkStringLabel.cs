@@ -21,6 +21,8 @@ namespace RalreRio {
         private Point _selectedIndex; //the int to know which LinkInfo instance is selected,if not -1
 
         public FormWndlessLinkStringLabel() {
+            this._font = SystemFonts.DefaultFont;
+            this._selectedIndex = new Point(-1, 0);
         }
 
         /// <summary>
@@ -113,6 +115,38 @@ namespace RalreRio {
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// Paints the plain text in Font and each link in LinkFont after it; the hovered link is
+        /// drawn on the hover colour.
+        /// </summary>
+        public override void OnPaint(Graphics graphics) {
+            DefaultColorTable table = RendererFactory.Current.ColorTable;
+            TextFormatFlags flags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix | TextFormatFlags.VerticalCenter;
+            if (_linkString == null || _linkString.LinkInfos == null) {
+                TextRenderer.DrawText(graphics, this.Text, _font, this.Bounds, SystemColors.ControlText, flags);
+                return;
+            }
+            AppGraphics app = new AppGraphics(this);
+            int x = this.Bounds.X;
+            int start = 0;
+            for (int i = 0; i < _linkString.LinkInfos.Count; i++) {
+                LinkInfo link = _linkString.LinkInfos[i];
+                string plain = _linkString.Text.Substring(start, link.Length - start);
+                TextRenderer.DrawText(graphics, plain, _font, new Point(x, this.Bounds.Y), SystemColors.ControlText, flags);
+                x += app.MeasureString(plain, _font).Width;
+                int width = app.MeasureString(link.Text, _font).Width;
+                if (_selectedIndex.X > -1 && _selectedIndex.Y == i) {
+                    using (SolidBrush brush = new SolidBrush(table.BackHover)) {
+                        graphics.FillRectangle(brush, x, this.Bounds.Y, width, this.Bounds.Height);
+                    }
+                }
+                TextRenderer.DrawText(graphics, link.Text, this.LinkFont, new Point(x, this.Bounds.Y), table.LinkText, flags);
+                x += width;
+                start = link.Length;
+            }
+            TextRenderer.DrawText(graphics, _linkString.Text.Substring(start), _font, new Point(x, this.Bounds.Y), SystemColors.ControlText, flags);
         }
 
         public void SetClientSizeFromText(int height) {
