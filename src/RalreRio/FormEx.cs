@@ -428,8 +428,11 @@ namespace RalreRio.Drawing
         /// <returns>如果实际绘制成功则为真。</returns>
         public override bool DrawString(Graphics graphics, FontFamily fontFamily, FontStyle fontStyle, float fontSize, string text, Point point, StringFormat textFormat)
         {
-            // The result is true whatever the arguments are, including empty or null text.
-            return true;
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                path.AddString(text, fontFamily, (int)fontStyle, fontSize, point, textFormat);
+                return this.DrawPath(graphics, path);
+            }
         }
 
         /// <summary>
@@ -445,7 +448,45 @@ namespace RalreRio.Drawing
         /// <returns>如果实际绘制成功则为真。</returns>
         public override bool DrawString(Graphics graphics, FontFamily fontFamily, FontStyle fontStyle, float fontSize, string text, Rectangle rect, StringFormat textFormat)
         {
-            // The result is true for any rectangle, including an empty one.
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                path.AddString(text, fontFamily, (int)fontStyle, fontSize, rect, textFormat);
+                return this.DrawPath(graphics, path);
+            }
+        }
+
+        /// <summary>
+        /// Draws the path offset step by step to the offsets in the outline colour, the farthest
+        /// first, then the text at its place.
+        /// </summary>
+        private bool DrawPath(Graphics graphics, GraphicsPath path)
+        {
+            graphics.SmoothingMode = SmoothingMode.AntiAlias;
+            int steps = Math.Max(Math.Abs(this._offsetX), Math.Abs(this._offsetY));
+            using (SolidBrush outline = new SolidBrush(this._outlineColor))
+            {
+                for (int i = steps; i > 0; i--)
+                {
+                    using (GraphicsPath step = (GraphicsPath)path.Clone())
+                    using (Matrix matrix = new Matrix())
+                    {
+                        matrix.Translate(this._offsetX * i / (float)steps, this._offsetY * i / (float)steps);
+                        step.Transform(matrix);
+                        graphics.FillPath(outline, step);
+                    }
+                }
+            }
+            if (this._isDrawColorText)
+            {
+                using (SolidBrush brush = new SolidBrush(this._textColor))
+                {
+                    graphics.FillPath(brush, path);
+                }
+            }
+            else if (this._textBrush != null)
+            {
+                graphics.FillPath(this._textBrush, path);
+            }
             return true;
         }
     }

@@ -222,8 +222,14 @@ namespace RalreRio
 			}
 			else if (this.passwordChars.Count < this.passwordMaxLen && this.IsValidPasswordChar(e.KeyChar))
 			{
-				this.passwordChars[this.passwordChars.Count] = e.KeyChar;
-				base.Text = new string(this.passwordChar, this.passwordChars.Count);
+				// Handlers of ValidatePasswordChar may still keep the character out.
+				ValidatePasswordCharEventArgs args = new ValidatePasswordCharEventArgs(e.KeyChar);
+				this.OnValidatePasswordChar(args);
+				if (args.IsValid && !args.Cancel)
+				{
+					this.passwordChars[this.passwordChars.Count] = e.KeyChar;
+					base.Text = new string(this.passwordChar, this.passwordChars.Count);
+				}
 			}
 			// Editing only happens at the end, so the caret is pinned there.
 			base.SelectionStart = base.TextLength;
@@ -256,7 +262,10 @@ namespace RalreRio
 				{
 					array[i] = this.passwordChars[i];
 				}
-				return new string(array);
+				// An EncryptPassword handler may give the value to return in place of the password.
+				EncryptPasswordEventArgs args = new EncryptPasswordEventArgs(new string(array));
+				this.OnEncryptPassword(args);
+				return args.EncryptPassword.Length > 0 ? args.EncryptPassword : args.Password;
 			}
 			return "";
 		}

@@ -11,19 +11,25 @@ namespace RalreRio
         private bool _isValid;
         private char _passwordChar;
 
-        public ValidatePasswordCharEventArgs(char passwordChar) {}
+        public ValidatePasswordCharEventArgs(char passwordChar)
+        {
+            _passwordChar = passwordChar;
+            _isValid = true;
+        }
 
+        /// <summary>
+        /// True until a handler rejects the character.
+        /// </summary>
         public bool IsValid
         {
-            get { return true; }
-            set { }
+            get { return _isValid; }
+            set { _isValid = value; }
         }
 
         public char PasswordChar
         {
-            // Always yields default(char), whatever was passed to the constructor or setter.
-            get { return default(char); }
-            set { }
+            get { return _passwordChar; }
+            set { _passwordChar = value; }
         }
     }
 

@@ -41,6 +41,21 @@ namespace RalreRio.Tests
         }
 
         [Fact]
+        public void HandlersRejectCharactersAndEncryptThePassword()
+        {
+            var box = new PasswordTextBox();
+            box.ValidatePasswordChar += (s, e) => e.IsValid = e.PasswordChar != '!';
+            box.ValidatePasswordChar += (s, e) => e.Cancel |= e.PasswordChar == '?';
+            using (Ui.Show(box))
+            {
+                Ui.Type(box, "ab!cd?ef");
+                Assert.Equal("abcdef", box.GetHashPassword());
+                box.EncryptPassword += (s, e) => e.EncryptPassword = "#" + e.Password.Length;
+                Assert.Equal("#6", box.GetHashPassword());
+            }
+        }
+
+        [Fact]
         public void IsValidPasswordChecksBothBounds()
         {
             var box = new PasswordTextBox();

@@ -103,9 +103,33 @@ namespace RalreRio.Drawing
         }
 
 
+        /// <summary>
+        /// Draws the outer outline, then the inner one over it, then the fill.
+        /// </summary>
         void DrawString(Graphics graphics, GraphicsPath path)
         {
-
+            graphics.SmoothingMode = SmoothingMode.AntiAlias;
+            using (Pen outer = new Pen(this._outlineColor2, this._thickness1 + this._thickness2))
+            {
+                outer.LineJoin = LineJoin.Round;
+                graphics.DrawPath(outer, path);
+            }
+            using (Pen inner = new Pen(this._outlineColor1, this._thickness1))
+            {
+                inner.LineJoin = LineJoin.Round;
+                graphics.DrawPath(inner, path);
+            }
+            if (this._isDrawColorText)
+            {
+                using (SolidBrush brush = new SolidBrush(this._textColor))
+                {
+                    graphics.FillPath(brush, path);
+                }
+            }
+            else if (this._textBrush != null)
+            {
+                graphics.FillPath(this._textBrush, path);
+            }
         }
     }
 }

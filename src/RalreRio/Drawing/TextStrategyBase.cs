@@ -53,9 +53,12 @@ namespace RalreRio.Drawing
             FontStyle fontStyle, float fontSize, string text, Point point, StringFormat textFormat, 
             ref float destWidth, ref float destHeight)
         {
-            // The default reports success without writing destWidth or destHeight, so callers keep
-            // whatever values they passed in.
-            return true;
+            // The text is laid out as a path, and its bounds are the measured size.
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                path.AddString(text, fontFamily, (int)fontStyle, fontSize, point, textFormat);
+                return TryMeasureGraphicsPath(graphics, path, ref destWidth, ref destHeight);
+            }
         }
         /// <summary>
         /// Method for measuring text.
@@ -74,9 +77,11 @@ namespace RalreRio.Drawing
             FontStyle fontStyle, float fontSize, string text, Rectangle rect, StringFormat textFormat, 
             ref float destWidth, ref float destHeight)
         {
-            // Same default as the point overload: returns true and leaves both ref values
-            // untouched.
-            return true;
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                path.AddString(text, fontFamily, (int)fontStyle, fontSize, rect, textFormat);
+                return TryMeasureGraphicsPath(graphics, path, ref destWidth, ref destHeight);
+            }
         }
         /// <summary>
         /// Drawing string at specific point.
@@ -108,8 +113,14 @@ namespace RalreRio.Drawing
         /// <returns>Returns True when measuring is successful.</returns>
         protected bool TryMeasureGraphicsPath(Graphics graphics, GraphicsPath path, ref float width, ref float height)
         {
-            // Returns true without changing width or height, so the caller's initial values come
-            // back as the result.
+            // An empty path measures nothing and leaves width and height as they were.
+            if (path.PointCount == 0)
+            {
+                return false;
+            }
+            RectangleF bounds = path.GetBounds();
+            width = bounds.Width;
+            height = bounds.Height;
             return true;
         }
     }
