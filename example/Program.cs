@@ -24,6 +24,7 @@ namespace RalreRio.Example
             panel.Controls.Add(new WatermarkTextBox { EmptyTextTip = "User name", Width = 220 });
             panel.Controls.Add(new PasswordTextBox { Width = 220 });
             panel.Controls.Add(new CheckBoxEx { Text = "Remember me", Width = 220, Checked = true });
+            panel.Controls.Add(new HotkeyTextBox { Width = 220 });
             WatermarkSearchBox search = new WatermarkSearchBox { EmptyTextTip = "Search", Width = 220 };
             search.DropDownMenu.Items.Add("Recent");
             search.DropDownMenu.Items.Add("Favourites");

@@ -17,62 +17,97 @@ namespace RalreRio.Utility
         private ModifyKeys _modifiers;
 
         public Hotkey() {}
-        public Hotkey(ModifyKeys modifiers, Keys keys) {}
+
+        public Hotkey(ModifyKeys modifiers, Keys keys)
+        {
+            _modifiers = modifiers;
+            _keys = keys;
+        }
 
         /// <summary>
-        /// Returns true for any argument, null included, so every Hotkey compares equal to any
-        /// object.
+        /// Two hotkeys are equal when their keys and modifiers are.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return true;
+            Hotkey other = obj as Hotkey;
+            return other != null && other._keys == _keys && other._modifiers == _modifiers;
+        }
+
+        public override int GetHashCode()
+        {
+            return ((int)_modifiers << 16) ^ (int)_keys;
         }
 
         /// <summary>
-        /// A single constant hash keeps GetHashCode consistent with Equals, since all instances
-        /// compare equal.
+        /// The modifiers and the key as they are pressed, e.g. "Ctrl + Shift + A"; without a key
+        /// the text ends after the last modifier, e.g. "Ctrl + ".
         /// </summary>
-        public override int GetHashCode()
-        {
-            return 0;
-        }
-
         public static string GetHotKeyString(ModifyKeys modifier, Keys key)
         {
-            return "";
+            string text = "";
+            if ((modifier & ModifyKeys.Control) != 0)
+            {
+                text += "Ctrl + ";
+            }
+            if ((modifier & ModifyKeys.Shift) != 0)
+            {
+                text += "Shift + ";
+            }
+            if ((modifier & ModifyKeys.Alt) != 0)
+            {
+                text += "Alt + ";
+            }
+            if ((modifier & ModifyKeys.Win) != 0)
+            {
+                text += "Win + ";
+            }
+            return key == Keys.None ? text : text + key.ToString();
         }
 
+        /// <summary>
+        /// A hotkey needs a key besides the modifier keys.
+        /// </summary>
         private bool CheckValid()
         {
+            switch (_keys)
+            {
+                case Keys.None:
+                case Keys.ShiftKey:
+                case Keys.ControlKey:
+                case Keys.Menu:
+                case Keys.LWin:
+                case Keys.RWin:
+                    return false;
+            }
             return true;
         }
 
         public override string ToString()
         {
-            return "";
+            return GetHotKeyString(_modifiers, _keys);
         }
 
         internal int Id
         {
-            get { return 0; }
-            set { }
+            get { return _id; }
+            set { _id = value; }
         }
 
         public bool IsValidate
         {
-            get { return true; }
+            get { return CheckValid(); }
         }
 
         public Keys Keys
         {
-            get { return Keys.None; }
-            set { }
+            get { return _keys; }
+            set { _keys = value; }
         }
 
         public ModifyKeys Modifiers
         {
-            get { return ModifyKeys.None; }
-            set { }
+            get { return _modifiers; }
+            set { _modifiers = value; }
         }
     }
 }

@@ -18,7 +18,7 @@ namespace RalreRio.Utility
 				this.owner = owner;
 				// A hidden window gives RegisterHotKey a handle. Its messages arrive on the thread
 				// that first touches Instance.
-				base.CreateHandle(new CreateParams());
+				base.CreateHandle(new CreateParams { Caption = string.Empty });
 			}
 
 			public void Dispose()
