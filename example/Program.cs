@@ -32,6 +32,9 @@ namespace RalreRio.Example
             Button message = new Button { Text = "Message box", Width = 120 };
             message.Click += delegate { MessageBoxEx.Show(form, "Save the changes?", "RalreRio", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question); };
             panel.Controls.Add(message);
+            WebBrowserContainer browser = new WebBrowserContainer { Size = new Size(220, 60) };
+            panel.Controls.Add(browser);
+            browser.Navigate("about:blank");
             form.Controls.Add(panel);
             Application.Run(form);
         }
