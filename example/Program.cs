@@ -11,7 +11,7 @@ namespace RalreRio.Example
         private static void Main()
         {
             Application.EnableVisualStyles();
-            ZenvidexMainSkinForm form = new ZenvidexMainSkinForm { ClientSize = new Size(420, 320) };
+            ZenvidexMainSkinForm form = new ZenvidexMainSkinForm { ClientSize = new Size(420, 400) };
             Bitmap avatar = new Bitmap(20, 20);
             using (Graphics g = Graphics.FromImage(avatar))
             {
@@ -29,6 +29,16 @@ namespace RalreRio.Example
             search.DropDownMenu.Items.Add("Recent");
             search.DropDownMenu.Items.Add("Favourites");
             panel.Controls.Add(search);
+            string[] sites = { "example.org", "example.com", "example.net" };
+            UrlComboBox url = new UrlComboBox();
+            panel.Controls.Add(url);
+            form.Shown += delegate { foreach (string site in sites) url.Items.Add(new ListBoxExItem(site)); };
+            CustomComboBox custom = new CustomComboBox { Width = 220 };
+            foreach (string site in sites)
+            {
+                custom.Items.Add(new ListBoxExItem(site));
+            }
+            panel.Controls.Add(custom);
             Button message = new Button { Text = "Message box", Width = 120 };
             message.Click += delegate { MessageBoxEx.Show(form, "Save the changes?", "RalreRio", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question); };
             panel.Controls.Add(message);

@@ -31,10 +31,12 @@ public class CustomComboBox : ComboBoxBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         add
         {
+            base.Events.AddHandler(EventSelectedIndexChanged, value);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         remove
         {
+            base.Events.RemoveHandler(EventSelectedIndexChanged, value);
         }
     }
 
@@ -49,61 +51,92 @@ public class CustomComboBox : ComboBoxBase
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void Dispose(bool disposing)
     {
+        if (disposing && dropDownPanel != null)
+        {
+            dropDownPanel.Dispose();
+            dropDownPanel = null;
+        }
+        base.Dispose(disposing);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void HandleListBoxClick(object sender, EventArgs e)
     {
+        this.CommitSelection();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void HideDropdown()
     {
+        dropDownPanel.Hide();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void InitCore()
     {
+        listBox.Font = this.Font;
+        base.InitCore();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void HandleListBoxMouseMove(object sender, MouseEventArgs e)
     {
+        // The item under the pointer is marked while the list is open.
+        int index = listBox.IndexFromPoint(e.Location);
+        if (index >= 0 && index != listBox.SelectedIndex)
+        {
+            listBox.SelectedIndex = index;
+        }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void HandleListBoxMouseUp(object sender, MouseEventArgs e)
     {
+        if (e.Button == MouseButtons.Right)
+        {
+            this.HideDropdown();
+        }
     }
 
     /// <summary>
-    /// Returns an empty size here, so any caller sizing the popup from it gets zero width and
-    /// height.
+    /// As wide as the combo box, with room for up to MaxDropDownItem rows; the drop-down panel
+    /// takes the scroll bar width off the width.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private Size GetDropDownSize()
     {
-        return new Size(0, 0);
+        int rows = Math.Max(1, Math.Min(listBox.Items.Count, maxDropDownItem));
+        return new Size(this.Width + 15, rows * itemHeight);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void HandleDropDownClosed(object sender, EventArgs e)
     {
+        droppedDown = dropDownPanel.Visible;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void UpdateEditorText()
     {
+        ListBoxExItem item = listBox.SelectedItem;
+        this.Text = item != null ? item.Text : string.Empty;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected void RaiseSelectionChanged(EventArgs e)
     {
+        EventHandler handler = base.Events[EventSelectedIndexChanged] as EventHandler;
+        if (handler != null)
+        {
+            handler(this, e);
+        }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void ClearItems()
     {
+        listBox.Items.Clear();
+        this.UpdateEditorText();
     }
 
     /// <summary>
@@ -112,16 +145,29 @@ public class CustomComboBox : ComboBoxBase
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void SelectIndexInternal(int index)
     {
+        this.SetSelectedIndexCore(index, false);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void CommitSelection()
     {
+        this.UpdateEditorText();
+        this.HideDropdown();
+        this.RaiseSelectionChanged(EventArgs.Empty);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void EnsureItemVisible(int index)
     {
+        int rows = Math.Max(1, listBox.ClientSize.Height / itemHeight);
+        if (index >= 0 && index < listBox.TopIndex)
+        {
+            listBox.TopIndex = index;
+        }
+        else if (index >= listBox.TopIndex + rows)
+        {
+            listBox.TopIndex = index - rows + 1;
+        }
     }
 
     /// <summary>
@@ -131,40 +177,83 @@ public class CustomComboBox : ComboBoxBase
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void SetSelectedIndexCore(int index, bool notify)
     {
+        if (index < -1 || index >= listBox.Items.Count || index == listBox.SelectedIndex)
+        {
+            return;
+        }
+        listBox.SelectedIndex = index;
+        this.EnsureItemVisible(index);
+        this.UpdateEditorText();
+        if (notify)
+        {
+            this.RaiseSelectionChanged(EventArgs.Empty);
+        }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnEditorTextChanged()
     {
+        base.OnEditorTextChanged();
+        this.Invalidate();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnMouseWheel(MouseEventArgs e)
     {
+        base.OnMouseWheel(e);
+        this.SetSelectedIndexCore(Math.Max(0, this.SelectedIndex + (e.Delta > 0 ? -1 : 1)), true);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnPaint(PaintEventArgs e)
     {
+        base.OnPaint(e);
     }
 
     /// <summary>
-    /// Returns true for every key message, reporting each one as handled.
+    /// The Up and Down keys in the editor move the selection; other keys go on to the editor.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override bool ProcessKeyPreview(ref Message m)
     {
-        return true;
+        const int WM_KEYDOWN = 0x100;
+        if (m.Msg == WM_KEYDOWN)
+        {
+            Keys key = (Keys)m.WParam.ToInt32();
+            if (key == Keys.Up || key == Keys.Down)
+            {
+                this.SetSelectedIndexCore(Math.Max(0, this.SelectedIndex + (key == Keys.Up ? -1 : 1)), true);
+                return true;
+            }
+        }
+        return base.ProcessKeyPreview(ref m);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void ShowDropdown()
     {
+        dropDownPanel.ResizeDropPanel(this.RectangleToScreen(this.ClientRectangle), this.GetDropDownSize());
+        dropDownPanel.Show(this.FindForm());
+        this.EnsureItemVisible(listBox.SelectedIndex);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void WndProc(ref Message m)
     {
+        // A left press on the control itself (the editor covers the rest) opens or closes the list.
+        const int WM_LBUTTONDOWN = 0x201;
+        if (m.Msg == WM_LBUTTONDOWN)
+        {
+            if (droppedDown)
+            {
+                this.HideDropdown();
+            }
+            else
+            {
+                this.ShowDropdown();
+            }
+        }
+        base.WndProc(ref m);
     }
 
     /// <summary>
@@ -181,11 +270,12 @@ public class CustomComboBox : ComboBoxBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return null;
+            return this.Editor.AutoCompleteCustomSource;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
+            this.Editor.AutoCompleteCustomSource = value;
         }
     }
 
@@ -196,11 +286,12 @@ public class CustomComboBox : ComboBoxBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return AutoCompleteMode.None;
+            return this.AutoCompleteModeCore;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
+            this.AutoCompleteModeCore = value;
         }
     }
 
@@ -211,16 +302,17 @@ public class CustomComboBox : ComboBoxBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return default;
+            return this.AutoCompleteSourceCore;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
+            this.AutoCompleteSourceCore = value;
         }
     }
 
     /// <summary>
-    /// Sixteen pixels per row is the designer default; the getter returns zero.
+    /// Sixteen pixels per row is the designer default.
     /// </summary>
     [DefaultValue(16)]
     public int ItemHeight
@@ -228,11 +320,13 @@ public class CustomComboBox : ComboBoxBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return 0;
+            return itemHeight;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
+            itemHeight = value;
+            listBox.ItemHeight = value;
         }
     }
 
@@ -248,7 +342,7 @@ public class CustomComboBox : ComboBoxBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return null;
+            return listBox.Items;
         }
     }
 
@@ -261,11 +355,12 @@ public class CustomComboBox : ComboBoxBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return 0;
+            return maxDropDownItem;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
+            maxDropDownItem = value;
         }
     }
 
@@ -279,11 +374,12 @@ public class CustomComboBox : ComboBoxBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return 0;
+            return listBox.SelectedIndex;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
+            this.SetSelectedIndexCore(value, true);
         }
     }
 
@@ -294,13 +390,12 @@ public class CustomComboBox : ComboBoxBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return null;
+            return listBox.SelectedItem;
         }
     }
 
     /// <summary>
-    /// The getter returns true while the declared default is false, so the designer will always
-    /// treat this value as changed from the default.
+    /// The list keeps its items in the order of their text.
     /// </summary>
     [DefaultValue(false)]
     public bool Sorted
@@ -308,16 +403,31 @@ public class CustomComboBox : ComboBoxBase
         [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
-            return true;
+            return listBox.Sorted;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
+            listBox.Sorted = value;
         }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public CustomComboBox()
     {
+        maxDropDownItem = 8;
+        itemHeight = 16;
+        listBox = new ListBoxEx();
+        listBox.Dock = DockStyle.Fill;
+        listBox.BorderStyle = BorderStyle.None;
+        listBox.ItemHeight = itemHeight;
+        listBox.Click += HandleListBoxClick;
+        listBox.MouseMove += HandleListBoxMouseMove;
+        listBox.MouseUp += HandleListBoxMouseUp;
+        dropDownPanel = new DropDownPanel(this);
+        dropDownPanel.Controls.Add(listBox);
+        dropDownPanel.VisibleChanged += HandleDropDownClosed;
+        this.InnerListBox = listBox;
+        this.editorControlWrapper = dropDownPanel;
     }
 }

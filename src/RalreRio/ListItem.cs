@@ -24,20 +24,26 @@ namespace RalreRio
         {
             get
             {
-                return default(Color);
+                return base.BackColor;
             }
             set
             {
+                base.BackColor = value;
             }
         }
         protected ControlState ControlState
         {
             get
             {
-                return default(ControlState);
+                return controlState;
             }
             set
             {
+                if (controlState != value)
+                {
+                    controlState = value;
+                    Invalidate();
+                }
             }
         }
         /// <summary>
@@ -49,17 +55,19 @@ namespace RalreRio
         {
             get
             {
-                return default(int);
+                return leftOffset;
             }
             set
             {
+                leftOffset = value;
+                Invalidate();
             }
         }
         protected RendererBase Renderer
         {
             get
             {
-                return null;
+                return RendererFactory.Current;
             }
         }
         /// <summary>
@@ -71,29 +79,41 @@ namespace RalreRio
         {
             get
             {
-                return default(bool);
+                return selected;
             }
             set
             {
+                selected = value;
+                Invalidate();
             }
         }
         public ListItem()
         {
+            InitializeStyles();
+            BackColor = Color.Transparent;
+            leftOffset = 30;
         }
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
         private void InitializeStyles()
         {
+            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint
+                | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
         }
         private void HandleEvent(object sender, EventArgs e)
         {
         }
         protected override void OnMouseClick(MouseEventArgs e)
         {
+            base.OnMouseClick(e);
+            Selected = true;
         }
         protected override void OnMouseEnter(EventArgs e)
         {
+            base.OnMouseEnter(e);
+            ControlState = ControlState.Hover;
         }
         /// <summary>
         /// A mouse-leave override that does not call the base method stops MouseLeave subscribers
@@ -101,13 +121,27 @@ namespace RalreRio
         /// </summary>
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
+            ControlState = ControlState.Normal;
         }
         /// <summary>
         /// Because painting is owned here, the styles set in InitializeStyles (user paint, double
-        /// buffering) decide whether the base Button drawing still shows through.
+        /// buffering) decide whether the base Button drawing still shows through. A held left
+        /// button over the item shows the pressed look.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
+            DefaultColorTable table = Renderer.ColorTable;
+            bool pressed = controlState == ControlState.Hover && (MouseButtons & MouseButtons.Left) != 0;
+            Color back = pressed ? table.BackPressed : controlState == ControlState.Hover ? table.BackHover
+                : selected ? table.BackNormal : BackColor;
+            base.OnPaintBackground(e);
+            using (SolidBrush brush = new SolidBrush(back))
+            {
+                e.Graphics.FillRectangle(brush, ClientRectangle);
+            }
+            Rectangle textRect = new Rectangle(leftOffset, 0, Math.Max(0, Width - leftOffset), Height);
+            TextRenderer.DrawText(e.Graphics, Text, Font, textRect, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
         }
         internal static void Reset()
         {

@@ -63,12 +63,17 @@ namespace RalreRio
         private void DropdownControlSelectedIndexChanged(object sender, EventArgs e)
         {
             this.IntegralHeight = true;
+            // The chosen item goes into the editor and the list closes.
+            ListBoxExItem item = this.dropdownControl.SelectedItem;
+            this.Text = item != null ? item.Text : string.Empty;
+            this.HideDropdown();
             this.RaiseSelectionChanged(EventArgs.Empty);
         }
 
         protected override void HideDropdown()
         {
             this.dropdownControl.Visible = false;
+            this.editorControl.Hide();
         }
 
         /// <summary>
@@ -86,7 +91,12 @@ namespace RalreRio
             this.dropdownControl = new UrlListBox();
             this.dropdownControl.SelectedIndexChanged += new System.EventHandler(DropdownControlSelectedIndexChanged);
             this.editorControl = new DropDownPanel(this);
-
+            this.dropdownControl.Dock = DockStyle.Fill;
+            this.dropdownControl.BorderStyle = BorderStyle.None;
+            this.editorControl.Controls.Add(this.dropdownControl);
+            this.InnerListBox = this.dropdownControl;
+            this.editorControlWrapper = this.editorControl;
+            this.MouseDown += UrlScanDropDown_MouseDown;
         }
 
         /// <summary>
@@ -118,7 +128,7 @@ namespace RalreRio
         }
 
         /// <summary>
-        /// The getter always returns null and the setter discards the value.
+        /// The editor's own completion list.
         /// </summary>
         [Browsable(true), Localizable(true)]
         [Editor("System.Windows.Forms.Design.ListControlStringCollectionEditor, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", typeof(UITypeEditor))]
@@ -127,10 +137,11 @@ namespace RalreRio
         {
             get
             {
-                return null;
+                return this.Editor.AutoCompleteCustomSource;
             }
             set
             {
+                this.Editor.AutoCompleteCustomSource = value;
             }
         }
 
@@ -268,12 +279,11 @@ namespace RalreRio
         }
 
         /// <summary>
-        /// Returning true marks every key message forwarded from a child as handled, so the child
-        /// does not process it itself.
+        /// Key messages forwarded from the editor go on to it, so it can be typed in.
         /// </summary>
         protected override bool  ProcessKeyPreview(ref Message m)
         {
-            return true;
+            return base.ProcessKeyPreview(ref m);
         }
 
         /// <summary>
@@ -282,6 +292,9 @@ namespace RalreRio
         /// </summary>
         protected override void ShowDropdown()
         {
+            int rows = Math.Max(1, Math.Min(this.Items.Count, this.MaxDropDownItem));
+            this.editorControl.ResizeDropPanel(this.RectangleToScreen(this.ClientRectangle), new Size(this.Width + 15, rows * this.ItemHeight));
+            this.editorControl.Show(this.FindForm());
             this.dropdownControl.Visible = true;
             int selectedIndex = this.dropdownControl.SelectedIndex;
             if (selectedIndex >= this.dropdownControl.Items.Count)

@@ -17,6 +17,7 @@ namespace RalreRio.ComboDropDown
         public DropDownPanel(ComboBoxBase comboBox)
         {
             this.BackColor = Color.White;
+            this.Padding = new Padding(1);
             this._comboBox = comboBox;
         }
 
@@ -57,9 +58,9 @@ namespace RalreRio.ComboDropDown
                 else
                 {
                     ComBox.ListHeight = size.Height;
-                    // Opens above the owner when the list height is less than r.Y. Example: r.Y =
-                    // 500 and height 200 give a top of 500 - 200 - 3 = 297.
-                    if (ComBox.ListHeight < r.Y)
+                    // Opens above the owner when the list would pass the bottom of the working
+                    // area. Example: r.Y = 500 and height 200 give a top of 500 - 200 - 3 = 297.
+                    if (r.Bottom + ComBox.ListHeight > Screen.FromRectangle(r).WorkingArea.Bottom)
                     {
                         base.SetBounds(r.X, r.Y - size.Height - 3, size.Width - 15, size.Height + 2);
                     }
@@ -96,16 +97,28 @@ namespace RalreRio.ComboDropDown
             }
         }
 
+        /// <summary>
+        /// A press on the owner is left to the owner, whose button opens and closes the list.
+        /// </summary>
         protected override void OnFilterMessgaeMouseDown()
         {
+            if (!this._ownerRect.Contains(MousePosition))
+            {
+                this.RefreshBounds();
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            using (Pen pen = new Pen(RendererFactory.Current.ColorTable.Border))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, this.Width - 1, this.Height - 1);
+            }
         }
 
         protected override void OnVisibleChanged(EventArgs e)
         {
+            base.OnVisibleChanged(e);
             // The handle is recorded only when the form is shown and its handle already exists.
             if (base.Visible && base.IsHandleCreated)
             {
