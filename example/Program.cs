@@ -11,7 +11,7 @@ namespace RalreRio.Example
         private static void Main()
         {
             Application.EnableVisualStyles();
-            ZenvidexMainSkinForm form = new ZenvidexMainSkinForm { ClientSize = new Size(420, 400) };
+            ZenvidexMainSkinForm form = new ZenvidexMainSkinForm { ClientSize = new Size(420, 430) };
             Bitmap avatar = new Bitmap(20, 20);
             using (Graphics g = Graphics.FromImage(avatar))
             {
@@ -42,6 +42,15 @@ namespace RalreRio.Example
             Button message = new Button { Text = "Message box", Width = 120 };
             message.Click += delegate { MessageBoxEx.Show(form, "Save the changes?", "RalreRio", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question); };
             panel.Controls.Add(message);
+            Button skin = new Button { Text = "Skin colour", Width = 120 };
+            SkinSelectForm picker = new SkinSelectForm(form);
+            picker.ColorChanged += (sender, e) =>
+            {
+                RendererManager.SetBaseColor(e.Color, SkinStyle.Default);
+                form.Invalidate(true);
+            };
+            skin.Click += delegate { picker.Show(skin.PointToScreen(Point.Empty), Rectangle.Empty); };
+            panel.Controls.Add(skin);
             WebBrowserContainer browser = new WebBrowserContainer { Size = new Size(220, 60) };
             panel.Controls.Add(browser);
             browser.Navigate("about:blank");

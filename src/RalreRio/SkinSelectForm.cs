@@ -35,25 +35,129 @@ namespace RalreRio
        
         #region 事件
         /// <summary>
-        /// Accessors store nothing, so handlers added to this event are never kept or raised.
+        /// Raised with the colour each time a swatch is picked or a track bar moves.
         /// </summary>
         public event ColorChangedEventHandler ColorChanged
         {
-            add { }
-            remove { }
+            add { Events.AddHandler(EventColorChanged, value); }
+            remove { Events.RemoveHandler(EventColorChanged, value); }
         }
         public event SkinStyleChangedEventHandler SkinStyleChanger
         {
-            add { }
-            remove { }
+            add { Events.AddHandler(EventSkinStyleChanged, value); }
+            remove { Events.RemoveHandler(EventSkinStyleChanged, value); }
         }
         #endregion
 
+        /// <summary>
+        /// Swatches on top, the red, green and blue track bars with the CMYK values beside them,
+        /// then the HSI values and the colour code, and the close button at the top right.
+        /// </summary>
         public SkinSelectForm()
         {
+            Color[] palette = { Color.FromArgb(0, 122, 204), Color.FromArgb(0, 153, 188), Color.FromArgb(0, 138, 0), Color.FromArgb(96, 169, 23),
+                Color.FromArgb(229, 20, 0), Color.FromArgb(240, 150, 9), Color.FromArgb(227, 200, 0), Color.FromArgb(162, 0, 255),
+                Color.FromArgb(216, 0, 115), Color.FromArgb(244, 114, 208), Color.FromArgb(130, 90, 44), Color.FromArgb(109, 135, 100),
+                Color.FromArgb(100, 118, 135), Color.FromArgb(118, 96, 138), Color.FromArgb(64, 64, 64), Color.FromArgb(0, 80, 239) };
+            _Colors.AddRange(palette);
+            this.Size = new Size(180, 196);
+            _ItemBackGroud = new SkinnedControl();
+            _ItemBackGroud.Dock = DockStyle.Fill;
+            _ItemBackGroud.SkinColor = _Colors[0];
+            _ItemBackGroud.Colors.AddRange(_Colors);
+            _ItemBackGroud.MouseMove += _ClsoeButtonMouseMove;
+            _ItemBackGroud.MouseDown += _ClsoeButtonMouseDown;
+            _Control = new SkinControl();
+            _Control.Location = new Point(152, 128);
+            _Control.Click += _TryClickButton;
+            _CmykcLineControl = CreateLine(52);
+            _RgbrTrackBarEx = CreateTrackBar(60);
+            _RgbgTrackBarEx = CreateTrackBar(84);
+            _RgbbTrackBarEx = CreateTrackBar(108);
+            _CmykcLabel = CreateLabel(104, 60);
+            _CmykmLabel = CreateLabel(104, 84);
+            _CmykyLabel = CreateLabel(104, 108);
+            _CmykkLabel = CreateLabel(104, 132);
+            _CmykmLineControl = CreateLine(150);
+            _HsiLabel = CreateLabel(8, 156);
+            _MaLabel = CreateLabel(8, 132);
+            _CmykyLineControl = CreateLine(176);
+            _ItemBackGroud.Controls.Add(_Control);
+            this.Controls.Add(_ItemBackGroud);
+            this.ShowColor(_Colors[0]);
+        }
+
+        private LineControl CreateLine(int top)
+        {
+            LineControl line = new LineControl();
+            line.ForeColor = Color.Silver;
+            line.BackColor = Color.White;
+            line.SetBounds(8, top, 164, 4);
+            _ItemBackGroud.Controls.Add(line);
+            return line;
+        }
+
+        private TrackBarEx CreateTrackBar(int top)
+        {
+            TrackBarEx trackBar = new TrackBarEx();
+            trackBar.AutoSize = false;
+            trackBar.TickStyle = TickStyle.None;
+            trackBar.Maximum = 255;
+            trackBar.LargeChange = 16;
+            trackBar.BackColor = Color.White;
+            trackBar.SetBounds(4, top, 96, 22);
+            trackBar.ValueChanged += _RgbTrackBarValueChanged;
+            _ItemBackGroud.Controls.Add(trackBar);
+            return trackBar;
+        }
+
+        private Label CreateLabel(int left, int top)
+        {
+            Label label = new Label();
+            label.AutoSize = true;
+            label.BackColor = Color.White;
+            label.Location = new Point(left, top);
+            _ItemBackGroud.Controls.Add(label);
+            return label;
+        }
+
+        /// <summary>
+        /// Shows the colour on the track bars, in CMYK and HSI and as its code, and around the
+        /// swatches.
+        /// </summary>
+        private void ShowColor(Color color)
+        {
+            _UpdateUI = true;
+            _RgbrTrackBarEx.Value = color.R;
+            _RgbgTrackBarEx.Value = color.G;
+            _RgbbTrackBarEx.Value = color.B;
+            _UpdateUI = false;
+            double k = 1 - Math.Max(color.R, Math.Max(color.G, color.B)) / 255.0;
+            double rest = k < 1 ? 1 - k : 1;
+            _CmykcLabel.Text = string.Format("C {0:0}%", (1 - color.R / 255.0 - k) / rest * 100);
+            _CmykmLabel.Text = string.Format("M {0:0}%", (1 - color.G / 255.0 - k) / rest * 100);
+            _CmykyLabel.Text = string.Format("Y {0:0}%", (1 - color.B / 255.0 - k) / rest * 100);
+            _CmykkLabel.Text = string.Format("K {0:0}%", k * 100);
+            _HSLColor = new HSLColor(color);
+            _HsiLabel.Text = string.Format("H {0} S {1:0}% I {2:0}%", _HSLColor.Hue, _HSLColor.Saturation * 100, _HSLColor.Luminance * 100);
+            _MaLabel.Text = string.Format("#{0:X2}{1:X2}{2:X2}", color.R, color.G, color.B);
+            _ItemBackGroud.SkinColor = color;
+            _ItemBackGroud.Invalidate();
+        }
+
+        private void _RgbTrackBarValueChanged(object sender, EventArgs e)
+        {
+            if (_UpdateUI)
+            {
+                return;
+            }
+            Color color = Color.FromArgb(_RgbrTrackBarEx.Value, _RgbgTrackBarEx.Value, _RgbbTrackBarEx.Value);
+            this.ShowColor(color);
+            OnColorChanged(new ColorChangedEventArgs(color));
         }
 
         public SkinSelectForm(Form owner)
+            : this()
         {
             // Registering as an owned form keeps the panel above its owner and makes it minimise
             // and close with the owner while the owner stays the active window; owner must not be
@@ -93,8 +197,11 @@ namespace RalreRio
 
         private void _ClsoeButtonMouseDown(object sender, MouseEventArgs e)
         {
-            if (_ItemBackGroud != null)
-                _ItemBackGroud.PicturePaint2(e.Location, false, true);
+            if (_ItemBackGroud != null && _ItemBackGroud.PicturePaint2(e.Location, false, true))
+            {
+                this.ShowColor(_ItemBackGroud.SkinColor);
+                OnColorChanged(new ColorChangedEventArgs(_ItemBackGroud.SkinColor));
+            }
         }
         #endregion
 
@@ -102,6 +209,9 @@ namespace RalreRio
 
         protected virtual void OnColorChanged(ColorChangedEventArgs e)
         {
+            ColorChangedEventHandler handler = Events[EventColorChanged] as ColorChangedEventHandler;
+            if (handler != null)
+                handler(this, e);
         }
         #endregion
 
@@ -169,6 +279,9 @@ namespace RalreRio
         /// <param name="e"></param>
         protected virtual void OnSkinStyleChanged(SkinStyleChangedEventArgs e)
         {
+            SkinStyleChangedEventHandler handler = Events[EventSkinStyleChanged] as SkinStyleChangedEventHandler;
+            if (handler != null)
+                handler(this, e);
         }
         #endregion
 
@@ -189,7 +302,14 @@ namespace RalreRio
         /// <param name="bounds">控件大小</param>
         public void Show(Point position, Rectangle bounds)
         {
-
+            if (!bounds.Size.IsEmpty)
+                this.Size = bounds.Size;
+            _WorkingArea = Screen.GetWorkingArea(position);
+            int x = Math.Max(_WorkingArea.Left, Math.Min(position.X, _WorkingArea.Right - Width));
+            int y = Math.Max(_WorkingArea.Top, Math.Min(position.Y - Height, _WorkingArea.Bottom - Height));
+            this.Location = new Point(x, y);
+            this.TopMost = true;
+            this.Show();
         }
         #endregion
 

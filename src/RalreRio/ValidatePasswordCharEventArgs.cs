@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace RalreRio
@@ -33,12 +34,20 @@ namespace RalreRio
         }
     }
 
+    /// <summary>
+    /// A separator: a line across its middle in ForeColor.
+    /// </summary>
     public class LineControl : Control
     {
         public LineControl() {}
 
         protected override void OnPaintBackground(PaintEventArgs e)
         {
+            base.OnPaintBackground(e);
+            using (Pen pen = new Pen(ForeColor))
+            {
+                e.Graphics.DrawLine(pen, 0, Height / 2, Width, Height / 2);
+            }
         }
     }
 }

@@ -113,6 +113,7 @@ namespace SkinControls
 
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
+			base.OnPaintBackground(e);
 			Color color = Color.Black;
 			// With ShowBorder on, the border stays at alpha 50 whatever the hover or press state.
 			if (this.ShowBorder)

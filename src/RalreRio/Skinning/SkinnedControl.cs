@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
@@ -10,6 +11,8 @@ namespace RalreRio.Skinning {
         private bool _useSkinBackground;
         private Color _skinColor;
         private RalreRio.ControlState _state;
+        private List<Color> _colors = new List<Color>();
+        private int _hoverIndex = -1;
         public SkinnedControl() {
             // With user painting and painting only in WM_PAINT, all drawing goes through the paint
             // overrides.
@@ -74,7 +77,53 @@ namespace RalreRio.Skinning {
             e.Graphics.DrawPath(new Pen(borderColor,1f),GraphicsPathHelper.CreatePath(new Rectangle(rect.X,rect.Y,rect.Width-1,rect.Height-1),8,RoundStyle.All,true));
         }
         
-        public void PicturePaint2(Point point, bool hover, bool repaint) {
+        /// <summary>
+        /// Marks the swatch under the point (hover), or picks its colour as SkinColor; true when
+        /// the point is on a swatch.
+        /// </summary>
+        public bool PicturePaint2(Point point, bool hover, bool repaint) {
+            int index=-1;
+            for (int i=0; i<_colors.Count; i++) {
+                if (GetSwatchBounds(i).Contains(point)) {
+                    index=i;
+                }
+            }
+            if (hover) {
+                _hoverIndex=index;
+            }else if (index>=0) {
+                _skinColor=_colors[index];
+            }
+            if (repaint) {
+                base.Invalidate();
+            }
+            return index>=0;
+        }
+
+        /// <summary>
+        /// Swatches are 16-pixel squares, eight to a row, from the top-left corner.
+        /// </summary>
+        internal Rectangle GetSwatchBounds(int index) {
+            return new Rectangle(8+(index%8)*20,8+(index/8)*20,16,16);
+        }
+
+        protected override void OnPaint(PaintEventArgs e) {
+            base.OnPaint(e);
+            for (int i=0; i<_colors.Count; i++) {
+                Rectangle rect=GetSwatchBounds(i);
+                using (SolidBrush brush=new SolidBrush(_colors[i])) {
+                    e.Graphics.FillRectangle(brush,rect);
+                }
+                if (i==_hoverIndex) {
+                    rect.Inflate(1,1);
+                    e.Graphics.DrawRectangle(Pens.Black,rect);
+                }
+            }
+        }
+
+        public List<Color> Colors {
+            get {
+                return _colors;
+            }
         }
 
         [DefaultValue(false)]
