@@ -78,7 +78,6 @@ namespace RalreRio.Tests
             {
                 Ui.Show(form);
                 Point start = form.PointToScreen(new Point(40, 10));
-                Ui.MoveTo(form, new Point(40, 10));
                 Ui.Drag(start, new Point(start.X + 50, start.Y + 30));
                 Assert.Equal(new Point(110, 90), form.Location);
             }

@@ -68,21 +68,31 @@ namespace RalreRio.Tests
 
         public static void Click(Control control, Point point, int button = 1)
         {
-            Point screen = control.PointToScreen(point);
-            Xdo("mousemove --sync " + screen.X + " " + screen.Y);
+            MoveTo(control, point);
             Xdo("click " + button);
         }
 
         public static void MoveTo(Control control, Point point)
         {
-            Point screen = control.PointToScreen(point);
-            Xdo("mousemove --sync " + screen.X + " " + screen.Y);
+            MoveTo(control.PointToScreen(point));
+        }
+
+        /// <summary>
+        /// xdotool's --sync waits for a move, so a pointer already in place is left there.
+        /// </summary>
+        private static void MoveTo(Point screen)
+        {
+            if (Cursor.Position != screen)
+            {
+                Xdo("mousemove --sync " + screen.X + " " + screen.Y);
+            }
         }
 
         public static void Drag(Point from, Point to)
         {
-            Xdo("mousemove --sync " + from.X + " " + from.Y + " mousedown 1");
-            Xdo("mousemove --sync " + to.X + " " + to.Y);
+            MoveTo(from);
+            Xdo("mousedown 1");
+            MoveTo(to);
             Xdo("mouseup 1");
         }
 
