@@ -291,7 +291,6 @@ namespace RalreRio
             }
         }
 
-        [DefaultValue(typeof(AutoCompleteMode), "0")]
         protected AutoCompleteMode AutoCompleteModeCore
         {
             get
@@ -304,7 +303,6 @@ namespace RalreRio
             }
         }
 
-        [DefaultValue(typeof(AutoCompleteSource), "128")]
         protected AutoCompleteSource AutoCompleteSourceCore
         {
             get
