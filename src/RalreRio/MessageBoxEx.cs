@@ -260,16 +260,19 @@ namespace RalreRio
 	#region
 	private void InitLayots()
 	{
-		// These positions replace those set in InitializeControls; this runs after the text is
-		// set, so the auto-sized label already has its final bounds.
+		// These positions replace those set in InitializeControls, below the caption; the label
+		// takes the size of its text wrapped to keep the dialog within MaxSize.
 		picIcon.Left = 10;
-		picIcon.Top = 10;
+		picIcon.Top = this.CaptionHeight + 10;
 		m_Prompt.Left = 45;
 		m_Prompt.Top = 35;
+		m_Prompt.AutoSize = false;
+		m_Prompt.MaximumSize = new Size(this.MaxSize.Width - m_Prompt.Left - 20, 0);
+		m_Prompt.Size = m_Prompt.GetPreferredSize(m_Prompt.MaximumSize);
 
-		// The client area is at least 400 x 100 and otherwise grows to fit the auto-sized prompt;
-		// a prompt ending at right 300 and bottom 48 still gives 400 x 100.
-		SetClientSizeCore(Math.Max(400, m_Prompt.Right + 20), Math.Max(100, m_Prompt.Bottom + 45));
+		// The client area is at least 400 x 100 and otherwise grows to fit the prompt and the
+		// icon; a prompt ending at right 300 and bottom 48 still gives 400 x 100.
+		SetClientSizeCore(Math.Max(400, m_Prompt.Right + 20), Math.Max(100, Math.Max(m_Prompt.Bottom, picIcon.Bottom) + 45));
 		int x = this.ClientSize.Width - 90;
 		int y = this.ClientSize.Height - 35;
 		// Buttons are placed from the rightmost slot leftwards, 80 px apart; with a client width

@@ -22,6 +22,10 @@ namespace RalreRio.Tests
         {
             string focused = null;
             string caption = null;
+            Control icon = null, prompt = null;
+            Size client = Size.Empty;
+            RendererManager.SetStyle(SkinStyle.Styler);
+            RendererBase renderer = RendererManager.Renderer;
             var timer = new Timer { Interval = 300 };
             timer.Tick += delegate
             {
@@ -33,15 +37,24 @@ namespace RalreRio.Tests
                 timer.Stop();
                 focused = box.ActiveControl?.Text;
                 caption = box.Text;
+                icon = box.Controls.OfType<PictureBox>().Single();
+                prompt = box.Controls.OfType<Label>().Single();
+                client = box.ClientSize;
                 Button cancel = box.Controls.OfType<Button>().Single(b => b.Text == "&Cancel");
                 Ui.ClickLater(cancel, new Point(cancel.Width / 2, cancel.Height / 2));
             };
             timer.Start();
-            DialogResult result = MessageBoxEx.Show("Save the changes?", "Editor", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+            string text = string.Concat(Enumerable.Repeat("Save the changes made to the document? ", 5));
+            DialogResult result = MessageBoxEx.Show(text, "Editor", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
             timer.Dispose();
+            Assert.Same(renderer, RendererManager.Renderer);
+            RendererManager.SetStyle(SkinStyle.Default);
             Assert.Equal(DialogResult.Cancel, result);
             Assert.Equal("&No", focused);
             Assert.Equal("Editor", caption);
+            Assert.True(icon.Top >= 24);
+            Assert.True(client.Width <= 640);
+            Assert.True(prompt.Height > 2 * prompt.Font.Height && prompt.Right <= client.Width);
         }
 
         [Fact]
@@ -52,7 +65,10 @@ namespace RalreRio.Tests
             Ui.Click(form, Centre(Box(form, ControlBoxStyle.Minimize).Bounds));
             Assert.Equal(FormWindowState.Minimized, form.WindowState);
             form.WindowState = FormWindowState.Normal;
+            form.MaximizeBox = false;
             Ui.Pump();
+            Assert.False(Box(form, ControlBoxStyle.Maximize).Visible);
+            Assert.Equal(Box(form, ControlBoxStyle.Close).Bounds.Left, Box(form, ControlBoxStyle.Minimize).Bounds.Right);
 
             bool closed = false;
             form.FormClosed += delegate { closed = true; };

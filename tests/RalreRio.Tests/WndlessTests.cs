@@ -32,6 +32,7 @@ namespace RalreRio.Tests
                 Assert.Equal(new object[] { "terms", "policy" }, calls);
 
                 Ui.Click(form, new Point(12, 50));
+                Ui.Click(form, new Point(10 + app.MeasureString("See", label.Font).Width + 2, 50));
                 Assert.Equal(2, calls.Count);
             }
         }
@@ -55,6 +56,26 @@ namespace RalreRio.Tests
                 Assert.True(Ui.Contains(after, picture));
                 Assert.True(Differs(before, after, new Rectangle(32, 0, 100, form.CaptionHeight)));
                 Assert.True(Differs(before, after, new Rectangle(152, 0, 100, form.CaptionHeight)));
+            }
+        }
+
+        [Fact]
+        public void TheTitleStaysBetweenTheCaptionItemsAndTheBoxesAndTheItemsDragTheForm()
+        {
+            using (var form = new ZenvidexMainSkinForm { StartPosition = FormStartPosition.Manual, Location = new Point(60, 60), Size = new Size(500, 200) })
+            {
+                form.SetUserInfo(new Bitmap(20, 20), "Alice", "Wonder");
+                Ui.Show(form);
+                Bitmap before = Ui.Capture(form);
+                form.Text = new string('W', 80);
+                Bitmap after = Ui.Capture(form);
+                Assert.False(Differs(before, after, new Rectangle(0, 0, 272, form.CaptionHeight)));
+                Assert.True(Differs(before, after, new Rectangle(272, 0, 115, form.CaptionHeight)));
+                Assert.False(Differs(before, after, new Rectangle(387, 0, 113, form.CaptionHeight)));
+
+                Point start = form.PointToScreen(new Point(50, 10));
+                Ui.Drag(start, new Point(start.X + 50, start.Y + 30));
+                Assert.Equal(new Point(110, 90), form.Location);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Text;
 using System.Windows.Forms;
 
 namespace RalreRio.Core
@@ -130,9 +131,17 @@ namespace RalreRio.Core
         {
         }
 
+        /// <summary>
+        /// Trailing spaces count, since the text that follows is drawn after them.
+        /// </summary>
         public Size MeasureString(string text, Font font)
         {
-            return TextRenderer.MeasureText(text, font ?? SystemFonts.DefaultFont, Size.Empty, TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix);
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            using (StringFormat format = new StringFormat(StringFormatFlags.MeasureTrailingSpaces) { HotkeyPrefix = HotkeyPrefix.None })
+            {
+                return graphics.MeasureString(text, font ?? SystemFonts.DefaultFont, PointF.Empty, format).ToSize();
+            }
         }
     }
 }
