@@ -50,13 +50,14 @@ namespace RalreRio
             if (success)
             {
                 this.status1 = Status.Completed;
-                this.Hide();
+                this.Show(false);
             }
             else
             {
                 this.status1 = Status.Error;
                 this.label1.Text = this.ErrorText;
-                this.Show();
+                this.ResetLabelSize();
+                this.Show(true);
             }
         }
         #endregion
@@ -100,7 +101,9 @@ namespace RalreRio
         public void Loading()
         {
             this.status1 = Status.Loading;
-            this.Show();
+            this.label1.Text = this.LoadingText;
+            this.ResetLabelSize();
+            this.Show(true);
         }
        
         /// <summary>
@@ -127,15 +130,15 @@ namespace RalreRio
             this.label1.Size = new Size(0x1c, 0x1c);
             this.label1.TabIndex = 0;
             this.label1.ImageAlign = ContentAlignment.MiddleCenter;
-            this.label1.TextAlign = ContentAlignment.TopCenter;
+            this.label1.TextAlign = ContentAlignment.MiddleRight;
             this.picture1.Size = (Size)new Point(0x1c, 0x1c);
             this.picture1.SizeMode = PictureBoxSizeMode.AutoSize;
             this.panel1.Size = (Size)new Point(150, 150);
             this.panel1.Anchor = ((AnchorStyles.Bottom | AnchorStyles.Top) | AnchorStyles.Left) | AnchorStyles.Right;
             this.panel1.BackColor = Color.Transparent;
             this.panel1.BorderStyle = BorderStyle.FixedSingle;
-            this.panel1.Controls.Add(this.label1);
             this.panel1.Controls.Add(this.picture1);
+            this.panel1.Controls.Add(this.label1);
             this.panel1.Location = new Point(0, 0);
             this.panel1.TabIndex = 20;
             this.Controls.Add(this.panel1);
@@ -191,10 +194,16 @@ namespace RalreRio
             {
                 this.int1 = -1;
             }
+            this.panel1.Visible = show;
             if (show)
             {
                 this.Visible = true;
                 this.BringToFront();
+            }
+            else
+            {
+                // A hosted control stays in view; only the loading panel goes.
+                this.Visible = this.control1 != null;
             }
         }
         #endregion
@@ -210,7 +219,8 @@ namespace RalreRio
             set
             {
                 // Detach the previously hosted control from its parent before adopting the new
-                // one.
+                // one; the container then takes its place on its own parent.
+                Control parent = this.Parent;
                 if (this.control1 != null)
                 {
                     if (this.control1.Parent != null)
@@ -230,9 +240,9 @@ namespace RalreRio
                     value.Dock = DockStyle.Fill;
                     this.Controls.Add(value);
                     value.Parent = this;
-                    if (this.Parent != null)
+                    if (parent != null)
                     {
-                        this.Parent.Controls.Add(this);
+                        parent.Controls.Add(this);
                         this.Location = value.Location;
                         this.Size = value.Size;
                         this.Visible = false;
@@ -285,6 +295,7 @@ namespace RalreRio
             {
                 this.image1 = value;
                 this.picture1.Image = this.image1;
+                this.picture1.Visible = this.image1 != null;
                 this.ResetLabelSize();
             }
         }
@@ -302,6 +313,7 @@ namespace RalreRio
             {
                 this.string1 = value;
                 this.label1.Text = this.string1;
+                this.ResetLabelSize();
             }
         }
       

@@ -39,7 +39,10 @@ namespace RalreRio
     /// </summary>
     public class LineControl : Control
     {
-        public LineControl() {}
+        public LineControl()
+        {
+            SetStyle(ControlStyles.ResizeRedraw, true);
+        }
 
         protected override void OnPaintBackground(PaintEventArgs e)
         {

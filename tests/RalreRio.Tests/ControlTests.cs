@@ -51,14 +51,16 @@ namespace RalreRio.Tests
         [Fact]
         public void LoadingControlContainerShowsLoadingCompletedAndError()
         {
-            var page = new TextBox();
-            var container = new LoadingControlContainer { Control = page };
-            using (Form form = Ui.Show(container))
+            int clicks = 0;
+            var under = new Button { Location = new Point(150, 130) };
+            under.Click += delegate { clicks++; };
+            var container = new LoadingControlContainer { ErrorText = "The page could not be loaded, please try again later" };
+            using (Form form = Ui.Show(under, container))
             {
                 Assert.False(container.Visible);
                 container.Loading();
-                Ui.Pump();
-                Assert.True(container.Visible);
+                Ui.Click(under, new Point(5, 5));
+                Assert.Equal(0, clicks);
                 Assert.False(container.Loaded);
 
                 container.Completed(true);
@@ -66,9 +68,27 @@ namespace RalreRio.Tests
                 Assert.True(container.Loaded);
 
                 container.Error();
+                Label label = container.Controls[0].Controls.OfType<Label>().Single();
                 Assert.True(container.Visible);
                 Assert.False(container.Loaded);
-                Assert.Contains(container.Controls[0].Controls.Cast<Control>(), c => c is Label && c.Text == container.ErrorText);
+                Assert.Equal(container.ErrorText, label.Text);
+                Assert.True(label.PreferredWidth <= label.Width);
+
+                var image = new Bitmap(16, 16);
+                using (Graphics g = Graphics.FromImage(image))
+                {
+                    g.Clear(Color.FromArgb(255, 0, 0));
+                }
+                container.LoadingImage = image;
+                container.Loading();
+                Assert.Equal(container.LoadingText, label.Text);
+                Assert.True(Ui.Contains(Ui.Capture(form), Color.FromArgb(255, 0, 0)));
+
+                var page = new TextBox();
+                container.Control = page;
+                Assert.Same(form, container.Parent);
+                container.Completed(true);
+                Assert.True(container.Visible && page.Visible);
 
                 container.Loading();
                 Ui.Key(page, "Escape");

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -23,6 +24,9 @@ namespace RalreRio.Tests
                 Assert.Equal(20, tree.ItemHeight);
                 Assert.False(tree.ShowLines);
                 Assert.True(Ui.Contains(Ui.Capture(line), line.ForeColor));
+                line.Height = 21;
+                Bitmap resized = Ui.Capture(line);
+                Assert.Equal(new[] { 10 }, Enumerable.Range(0, 21).Where(y => resized.GetPixel(50, y).ToArgb() == line.ForeColor.ToArgb()));
                 Assert.Equal(4, track.Value);
                 Assert.Equal(2, split.Controls.Count);
 
