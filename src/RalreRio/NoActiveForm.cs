@@ -44,7 +44,7 @@ namespace RalreRio
 
         protected virtual void OnFilterMessgaeMouseDown()
         {
-            if (!Bounds.Contains(MousePosition))
+            if (!RectangleToScreen(ClientRectangle).Contains(MousePosition))
             {
                 Hide();
             }

@@ -19,7 +19,8 @@ namespace RalreRio.Tests
                 picker.ColorChanged += (s, e) => colors.Add(e.Color);
                 picker.Show(owner.PointToScreen(new Point(20, 230)), Rectangle.Empty);
                 Ui.Pump();
-                Assert.Equal(owner.PointToScreen(new Point(20, 230)), new Point(picker.Left, picker.Bottom));
+                Rectangle shown = picker.RectangleToScreen(picker.ClientRectangle);
+                Assert.Equal(owner.PointToScreen(new Point(20, 230)), new Point(shown.Left, shown.Bottom));
 
                 var swatches = picker.Control3_0;
                 Rectangle third = swatches.GetSwatchBounds(2);
