@@ -20,6 +20,7 @@ public class CustomComboBox : ComboBoxBase
     private int maxDropDownItem;
     private int itemHeight;
     private ListBoxEx listBox;
+    private ListBoxExItem chosenItem;
     /// <summary>
     /// Key object for the selection-changed handler; one instance shared by every combo box,
     /// created once in the static constructor.
@@ -81,7 +82,8 @@ public class CustomComboBox : ComboBoxBase
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void HandleListBoxMouseMove(object sender, MouseEventArgs e)
     {
-        // The item under the pointer is marked while the list is open.
+        // The item under the pointer is marked while the list is open; closing the list without
+        // a choice marks the chosen item again.
         int index = listBox.IndexFromPoint(e.Location);
         if (index >= 0 && index != listBox.SelectedIndex)
         {
@@ -113,12 +115,17 @@ public class CustomComboBox : ComboBoxBase
     private void HandleDropDownClosed(object sender, EventArgs e)
     {
         droppedDown = dropDownPanel.Visible;
+        if (!droppedDown)
+        {
+            listBox.SelectedIndex = chosenItem != null ? ((ListBox)listBox).Items.IndexOf(chosenItem) : -1;
+        }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void UpdateEditorText()
     {
         ListBoxExItem item = listBox.SelectedItem;
+        chosenItem = item;
         this.Text = item != null ? item.Text : string.Empty;
     }
 

@@ -235,8 +235,8 @@ namespace RalreRio
         /// <param name="e">事件参数</param>
         protected override void OnMouseEnter(EventArgs e)
         {
-            base.OnMouseEnter(e);
             this.AddToolTip();
+            base.OnMouseEnter(e);
         }
 
         protected override void OnMouseLeave(EventArgs e)

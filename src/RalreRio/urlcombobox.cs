@@ -269,6 +269,7 @@ namespace RalreRio
         /// </summary>
         protected override void   OnEditorTextChanged()
         {
+            base.OnEditorTextChanged();
             Invalidate();
             Update();
         }

@@ -12,10 +12,12 @@ namespace RalreRio.Tests
             return Application.OpenForms.Cast<Form>().Where(f => f.Visible).SelectMany(f => f.Controls.OfType<ListBoxEx>()).Single();
         }
 
-        private static void ChooseSecondItemAndType(ComboBoxBase combo, ListBoxExItemCollection items)
+        private static void ChooseSecondItemAndType(ComboBoxBase combo, ListBoxExItemCollection items, string afterDown)
         {
             var other = new Button { Location = new Point(250, 200) };
-            int changes = 0;
+            int changes = 0, texts = 0, enters = 0;
+            combo.TextChanged += delegate { texts++; };
+            combo.EnterKeyPressed += delegate { enters++; };
             using (Form form = Ui.Show(combo, other))
             {
                 items.Add(new ListBoxExItem("Alpha"));
@@ -37,13 +39,24 @@ namespace RalreRio.Tests
 
                 Ui.Click(combo, new Point(combo.Width - 6, combo.Height / 2));
                 Assert.True(combo.DroppedDown);
+                Rectangle third = OpenList().GetItemRectangle(2);
+                Ui.MoveTo(OpenList(), new Point(third.X + 10, third.Y + third.Height / 2));
                 Ui.Click(other, new Point(5, 5));
                 Assert.False(combo.DroppedDown);
+                Assert.Same(items[1], combo.GetType().GetProperty("SelectedItem").GetValue(combo));
+                Assert.Equal(1, changes);
+
+                Ui.Click(combo, new Point(combo.Width - 6, combo.Height / 2));
+                Ui.Key("Down Return");
+                Assert.Equal(afterDown, combo.Text);
+                Assert.Equal(1, enters);
 
                 Ui.Click(combo, new Point(10, combo.Height / 2));
                 Ui.Key("ctrl+a");
+                texts = 0;
                 Ui.Type(combo.Controls[0], "Delta");
                 Assert.Equal("Delta", combo.Text);
+                Assert.NotEqual(0, texts);
             }
         }
 
@@ -60,7 +73,7 @@ namespace RalreRio.Tests
                 combo.Items.Clear();
                 combo.Parent.Controls.Remove(combo);
             }
-            ChooseSecondItemAndType(combo, combo.Items);
+            ChooseSecondItemAndType(combo, combo.Items, "Beta");
         }
 
         [Fact]
@@ -73,7 +86,7 @@ namespace RalreRio.Tests
             Assert.Equal(new[] { "a", "b" }, combo.Items.Cast<ListBoxExItem>().Select(i => i.Text));
             combo.Sorted = false;
             combo.Items.Clear();
-            ChooseSecondItemAndType(combo, combo.Items);
+            ChooseSecondItemAndType(combo, combo.Items, "Gamma");
         }
 
         [Fact]

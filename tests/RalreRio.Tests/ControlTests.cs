@@ -30,13 +30,21 @@ namespace RalreRio.Tests
         public void WatermarkTextBoxDrawsItsHintOnlyWhileEmptyAndUnfocused()
         {
             Color hint = Color.FromArgb(255, 0, 0);
-            var box = new WatermarkTextBox { EmptyTextTip = "Search here", EmptyTextTipColor = hint, Width = 150, Font = new Font(FontFamily.GenericSansSerif, 12) };
+            var box = new WatermarkTextBox { EmptyTextTip = "Search here", EmptyTextTipColor = hint, Width = 150, Font = new Font(FontFamily.GenericSansSerif, 12), TipText = "Words to find" };
+            var tip = new ToolTip { InitialDelay = 100 };
+            int popups = 0;
+            tip.Popup += delegate { popups++; };
+            box.ToolTip = tip;
             var other = new Button { Top = 50 };
             using (Form form = Ui.Show(box, other))
             {
                 other.Focus();
                 box.Invalidate();
                 Assert.True(Ui.Contains(Ui.Capture(box), hint));
+                Ui.MoveTo(box, new Point(20, 5));
+                Ui.Pump(500);
+                Assert.Equal(1, popups);
+                Ui.MoveTo(other, new Point(5, 5));
 
                 box.Focus();
                 box.Invalidate();

@@ -108,6 +108,20 @@ namespace RalreRio.ComboDropDown
             }
         }
 
+        /// <summary>
+        /// Showing the panel may give its list the focus; the keys stay with the owner's editor.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            e.Control.GotFocus += this.ControlGotFocus;
+        }
+
+        private void ControlGotFocus(object sender, System.EventArgs e)
+        {
+            ((ComboBoxBase)this._comboBox).Focus();
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             using (Pen pen = new Pen(RendererFactory.Current.ColorTable.Border))
