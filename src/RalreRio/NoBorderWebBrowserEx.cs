@@ -12,6 +12,19 @@ namespace RalreRio
     public class NoBorderWebBrowserEx : WebBrowserEx, IDocHostUIHandler
     {
 
+        /// <summary>
+        /// Each loaded document is handed this handler; without a document nothing is handed on.
+        /// </summary>
+        protected override void OnDocumentCompleted(WebBrowserDocumentCompletedEventArgs e)
+        {
+            base.OnDocumentCompleted(e);
+            ICustomDoc doc = this.Document != null ? this.Document.DomDocument as ICustomDoc : null;
+            if (doc != null)
+            {
+                doc.SetUIHandler(this);
+            }
+        }
+
         int IDocHostUIHandler.ShowContextMenu(uint dwID, ref  tagPOINT pt, object pcmdtReserved, object pdispReserved)
          
         {

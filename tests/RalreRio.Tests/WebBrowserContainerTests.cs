@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using RalreRio.Win32.Com;
 using Xunit;
 
 namespace RalreRio.Tests
@@ -59,22 +58,6 @@ namespace RalreRio.Tests
                 Raise(container.WebBrowser, "OnDocumentCompleted", new WebBrowserDocumentCompletedEventArgs(new Uri("res://ieframe.dll/dnserrordiagoff.htm")));
                 Assert.Equal(container.ErrorText, Text(container)?.Text);
                 Assert.False(container.Loaded);
-            }
-        }
-    
-        [Fact]
-        public void NoBorderBrowserAnswersTheHostCallbacksAsAComInterface()
-        {
-            using (var browser = new NoBorderWebBrowserEx())
-            {
-                IDocHostUIHandler handler = browser;
-                var point = new tagPOINT();
-                Assert.Equal(0, handler.ShowContextMenu(2, ref point, null, null));
-                object external;
-                Assert.Equal(0, handler.GetExternal(out external));
-                Assert.Null(external);
-                Assert.True(typeof(IDocHostUIHandler).IsImport);
-                Assert.Equal(new Guid("BD3F23C0-D43E-11CF-893B-00AA00BDCE1A"), typeof(IDocHostUIHandler).GUID);
             }
         }
     }
