@@ -243,7 +243,7 @@ namespace RalreRio
             // this form's screen bounds hides it, so the panel closes like a drop-down when the
             // user clicks elsewhere.
             if (MouseButtons == MouseButtons.Left
-                && !Bounds.Contains(MousePosition))
+                && !RectangleToScreen(ClientRectangle).Contains(MousePosition))
             {
                 Hide();
                 // TopMost is cleared after hiding so a hidden panel does not stay in the top-most
