@@ -227,7 +227,6 @@ namespace RalreRio
                     {
                         this.control1.Parent.Controls.Remove(this.control1);
                     }
-                    this.Controls.Clear();
                 }
                 else if (this.Parent != null)
                 {

@@ -102,6 +102,10 @@ namespace RalreRio.Tests
                 Ui.Key(page, "Escape");
                 Assert.False(container.Visible);
                 Assert.False(container.Loaded);
+
+                container.Control = new TextBox();
+                container.Loading();
+                Assert.True(Ui.Contains(Ui.Capture(form), Color.FromArgb(255, 0, 0)));
             }
         }
     }
