@@ -1,10 +1,10 @@
 /*
  * Stand-in for the Windows calls that RalreRio's HotkeyManage makes: the global atom table of
- * kernel32.dll (GlobalAddAtom, GlobalFindAtom) and the hotkey table of user32.dll
- * (RegisterHotKey, UnregisterHotKey). RalreRio.dll.config maps both DLLs to this library.
- * Atoms are kept by name with a use count and numbered from 0xC000, as Windows numbers string
- * atoms; a hotkey is refused while its keys and modifiers are taken. No key press is watched
- * here: WM_HOTKEY reaches a window only when a caller sends it.
+ * kernel32.dll (GlobalAddAtom, GlobalFindAtom, GlobalDeleteAtom) and the hotkey table of
+ * user32.dll (RegisterHotKey, UnregisterHotKey). RalreRio.dll.config maps both DLLs to this
+ * library. Atoms are kept by name with a use count and numbered from 0xC000, as Windows numbers
+ * string atoms; a hotkey is refused while its keys and modifiers are taken. No key press is
+ * watched here: WM_HOTKEY reaches a window only when a caller sends it.
  */
 #include <stdint.h>
 #include <stdlib.h>
@@ -50,6 +50,19 @@ uint16_t GlobalAddAtom(const char *name)
             atom_uses[i] = 1;
             return (uint16_t)(FIRST_ATOM + i);
         }
+    }
+    return 0;
+}
+
+uint16_t GlobalDeleteAtom(uint16_t atom)
+{
+    int i = atom - FIRST_ATOM;
+    if (i < 0 || i >= MAX_ATOMS || atom_names[i] == NULL) {
+        return atom;
+    }
+    if (--atom_uses[i] == 0) {
+        free(atom_names[i]);
+        atom_names[i] = NULL;
     }
     return 0;
 }

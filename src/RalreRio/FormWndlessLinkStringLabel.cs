@@ -156,7 +156,8 @@ namespace RalreRio {
                     int clientWidth;
                     this.CalcLinkStringInfos();
                     clientWidth = this.GetExtent().Width;
-                    if (this._linkString.TextLine == 1)
+                    // Without measured widths there are no segments to count, so one line is kept.
+                    if (this._linkString.TextLine == 1 || this._linkString.LinkStringLength == null)
                         size.Width = clientWidth;
                     else {
                         int textWidth = 0;
@@ -166,8 +167,6 @@ namespace RalreRio {
                         // so 250 in 100 counts 3.
                         for (int i = 0; i < this._linkString.LinkStringLength.Length; i++) {
                             textWidth += this._linkString.LinkStringLength[i];
-                            // This test relies on the width array existing, which needs
-                            // CalculateLength and UseCache to be set.
                             if ((i + 1) % 2 == 0 || (i == this._linkString.LinkStringLength.Length - 1)) {
                                 if (textWidth > clientWidth) {
                                     lines += textWidth / clientWidth + 1;

@@ -31,6 +31,10 @@ namespace RalreRio
 		} 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && picIcon.Image != null)
+			{
+				picIcon.Image.Dispose();
+			}
 			base.Dispose(disposing);
 		}  
 		#region InitializeControls()

@@ -118,9 +118,8 @@ namespace RalreRio
 
         {
 
-            // S_OK marks every accelerator as handled, so MSHTML does no further processing of the
-            // key.
-            return 0;
+            // S_FALSE leaves every accelerator to MSHTML's own processing of the key.
+            return 1;
 
         }
 
@@ -165,9 +164,9 @@ namespace RalreRio
 
         {
 
-            pstrURLOut = string.Empty;
+            pstrURLOut = null;
 
-            return 0;
+            return 1;
 
         }
 
@@ -177,7 +176,7 @@ namespace RalreRio
         {
             ppDORet = null;
 
-            return (int)0;
+            return (int)1;
         }
 
         /// <summary>

@@ -34,6 +34,12 @@ namespace RalreRio.Tests
                 Ui.Click(form, new Point(12, 50));
                 Ui.Click(form, new Point(10 + app.MeasureString("See", label.Font).Width + 2, 50));
                 Assert.Equal(2, calls.Count);
+
+                link.TextLine = 2;
+                link.UseCache = false;
+                label.Text = "See terms";
+                label.SetClientSizeFromText(20);
+                Assert.Equal(20, label.ClientSize.Height);
             }
         }
 

@@ -49,7 +49,10 @@ namespace RalreRio.Drawing
 					// the outline is drawn.
 					if (this._isDrawColorText)
 					{
-						graphics.FillPath(new SolidBrush(this._textColor), graphicsPath);
+						using (SolidBrush brush = new SolidBrush(this._textColor))
+						{
+							graphics.FillPath(brush, graphicsPath);
+						}
 					}
 					else if (this._textBrush != null)
 					{
@@ -76,7 +79,10 @@ namespace RalreRio.Drawing
 					graphics.DrawPath(pen, graphicsPath);
 					if (this._isDrawColorText)
 					{
-						graphics.FillPath(new SolidBrush(this._textColor), graphicsPath);
+						using (SolidBrush brush = new SolidBrush(this._textColor))
+						{
+							graphics.FillPath(brush, graphicsPath);
+						}
 					}
 					else if (this._textBrush != null)
 					{

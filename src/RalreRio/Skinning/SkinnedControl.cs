@@ -71,10 +71,16 @@ namespace RalreRio.Skinning {
                 bkClr=Color.White;            
             }            
             e.Graphics.SmoothingMode=SmoothingMode.HighQuality;
-            e.Graphics.FillPath(new SolidBrush(bkClr),GraphicsPathHelper.CreatePath(rect,8,RoundStyle.All,false));
+            using (SolidBrush brush=new SolidBrush(bkClr))
+            using (GraphicsPath path=GraphicsPathHelper.CreatePath(rect,8,RoundStyle.All,false)) {
+                e.Graphics.FillPath(brush,path);
+            }
             // The border path is one pixel smaller so its right and bottom edges stay inside the
             // client area.
-            e.Graphics.DrawPath(new Pen(borderColor,1f),GraphicsPathHelper.CreatePath(new Rectangle(rect.X,rect.Y,rect.Width-1,rect.Height-1),8,RoundStyle.All,true));
+            using (Pen pen=new Pen(borderColor,1f))
+            using (GraphicsPath path=GraphicsPathHelper.CreatePath(new Rectangle(rect.X,rect.Y,rect.Width-1,rect.Height-1),8,RoundStyle.All,true)) {
+                e.Graphics.DrawPath(pen,path);
+            }
         }
         
         /// <summary>

@@ -99,6 +99,7 @@ namespace RalreRio.Utility
 				this.handlers[num] = hotkeyPressed;
 				return true;
 			}
+			GlobalDeleteAtom((ushort)num);
 			return false;
 		}
 
@@ -111,6 +112,7 @@ namespace RalreRio.Utility
 			{
 				this.handlers.Remove(atom);
 				UnregisterHotKey(this.hotkeyWindow.Handle, atom);
+				GlobalDeleteAtom((ushort)atom);
 				return true;
 			}
 			return false;
@@ -121,6 +123,9 @@ namespace RalreRio.Utility
 
 		[DllImport("kernel32.dll", CharSet = CharSet.Auto)]
 		private static extern ushort GlobalFindAtom(string lpString);
+
+		[DllImport("kernel32.dll")]
+		private static extern ushort GlobalDeleteAtom(ushort nAtom);
 
 		[DllImport("user32.dll", SetLastError = true)]
 		private static extern bool RegisterHotKey(IntPtr hWnd, int id, int fsModifiers, int vk);
