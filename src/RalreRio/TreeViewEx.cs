@@ -77,7 +77,7 @@ namespace RalreRio
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
-            if (this.useNativeStyles)
+            if (!DesignMode && this.useNativeStyles)
             {
                 this.UpdateNativeStyles();
             }

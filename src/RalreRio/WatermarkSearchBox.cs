@@ -207,6 +207,8 @@ namespace RalreRio
         /// <param name="e">An EventArgs containing event data.</param>
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
+
             if (Enabled == false)
                 return;
 
@@ -223,6 +225,8 @@ namespace RalreRio
         /// <param name="e">A MouseEventArgs containing event data.</param>
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
+
             if (Enabled == false)
                 return;
 
@@ -337,6 +341,7 @@ namespace RalreRio
                 // Normal and Disable show a white background. Every other state uses the light
                 // blue highlight.
                 m_txtSearch.BackColor = (value == ControlState.Normal || value == ControlState.Disable) ? Color.White : Color.FromArgb(229, 243, 255);
+                Invalidate();
             }
         }
 

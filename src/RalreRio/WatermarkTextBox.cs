@@ -35,15 +35,14 @@ namespace RalreRio
         /// </summary>
         private void InitToolTip()
         {
-            // Nothing to bind until a ToolTip is assigned; TipText is read at bind time, so
-            // setting it after ToolTip does not rebind it.
+            // Nothing to bind until a ToolTip is assigned. The tooltip may serve other controls
+            // too, so only this box's tip is switched, never the whole tooltip.
             if (this._ToolTip == null)
             {
                 return;
             }
-            this._ToolTip.SetToolTip(this, this._TipText);
-            // Binding leaves the tooltip inactive; it is switched on only by mouse enter.
-            this._ToolTip.Active = false;
+            // Binding leaves this box without a tip; mouse enter binds TipText.
+            this._ToolTip.SetToolTip(this, null);
         }
 
         /// <summary>
@@ -57,7 +56,7 @@ namespace RalreRio
             {
                 // Whitespace-only tip text counts as empty, and no tooltip appears while the box
                 // has focus.
-                this._ToolTip.Active = true;
+                this._ToolTip.SetToolTip(this, this._TipText);
             }
         }
 
@@ -69,7 +68,7 @@ namespace RalreRio
         {
             if (this._ToolTip != null)
             {
-                this._ToolTip.Active = false;
+                this._ToolTip.SetToolTip(this, null);
             }
         }
 
@@ -124,6 +123,7 @@ namespace RalreRio
             set
             {
                 _emptyTextTip = value;
+                this.Invalidate();
             }
         }
 
@@ -141,6 +141,7 @@ namespace RalreRio
             set
             {
                 _EmptyTextTipColor = value;
+                this.Invalidate();
             }
         }
 
@@ -185,8 +186,7 @@ namespace RalreRio
         {
             set
             {
-                // Assigning a ToolTip binds the current TipText at once, so TipText should be set
-                // first.
+                // TipText is read at each mouse enter, so it may be set before or after ToolTip.
                 this._ToolTip = value;
                 this.InitToolTip();
             }

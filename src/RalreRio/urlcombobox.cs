@@ -53,8 +53,8 @@ namespace RalreRio
                     this.editorControl.Dispose();
                     this.editorControl = null;
                 }
-                base.Dispose(disposing);
             }
+            base.Dispose(disposing);
         }
 
         /// <summary>

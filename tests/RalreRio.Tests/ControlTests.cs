@@ -36,6 +36,7 @@ namespace RalreRio.Tests
             tip.Popup += delegate { popups++; };
             box.ToolTip = tip;
             var other = new Button { Top = 50 };
+            tip.SetToolTip(other, "Press");
             using (Form form = Ui.Show(box, other))
             {
                 other.Focus();
@@ -45,6 +46,9 @@ namespace RalreRio.Tests
                 Ui.Pump(500);
                 Assert.Equal(1, popups);
                 Ui.MoveTo(other, new Point(5, 5));
+                Ui.Pump(500);
+                Assert.Equal(2, popups);
+                Ui.MoveTo(form, new Point(300, 250));
 
                 box.Focus();
                 box.Invalidate();

@@ -89,11 +89,21 @@ namespace RalreRio.Tests
             var box = new WatermarkSearchBox { Width = 200 };
             box.DropDownMenu.Items.Add("Alpha");
             box.DropDownMenu.Items.Add("Beta");
-            int clicks = 0, enters = 0;
+            int clicks = 0, enters = 0, moves = 0;
             box.DropDownButtonClick += delegate { clicks++; };
             box.EnterKeyPressed += delegate { enters++; };
-            using (Form form = Ui.Show(box))
+            box.MouseMove += delegate { moves++; };
+            var other = new Button { Top = 50 };
+            using (Form form = Ui.Show(box, other))
             {
+                other.Focus();
+                box.Invalidate();
+                Ui.Pump();
+                Ui.MoveTo(box, new Point(20, box.Height / 2));
+                Ui.MoveTo(box, new Point(24, box.Height / 2));
+                Assert.Equal(RendererManager.Renderer.ColorTable.Base.ToArgb(), Ui.Capture(box).GetPixel(0, box.Height / 2).ToArgb());
+                Assert.NotEqual(0, moves);
+
                 Ui.Click(box, new Point(box.Width - 8, box.Height / 2));
                 Assert.Equal(1, clicks);
                 Assert.True(box.DropDownMenu.Visible);
