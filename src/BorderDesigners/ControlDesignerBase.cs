@@ -29,6 +29,7 @@ namespace BorderDesigners
 
         protected override void OnPaintAdornments(PaintEventArgs e)  
         {
+            base.OnPaintAdornments(e);
         }
     }
 }

@@ -15,12 +15,13 @@ namespace Interaction
         public int Index;
         /// <summary>
         /// A struct constructor must assign every field before returning. Resetting to default sets
-        /// Location to (0,0) and Index to 0. Index 0 is also a valid first item, so it is not a "no
-        /// item" marker.
+        /// Index to 0 before Location takes the point. Index 0 is also a valid first item, so it is
+        /// not a "no item" marker.
         /// </summary>
         public ItemHitInfo(Point location)
         {
             this = default(ItemHitInfo);
+            this.Location = location;
         }
         internal static void Reset()
         {

@@ -37,6 +37,7 @@ namespace ListBoxBehaviors
         }
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
         private void InitializeComponent()
         {

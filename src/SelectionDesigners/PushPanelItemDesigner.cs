@@ -26,6 +26,7 @@ namespace SelectionDesigners
          
         protected override void WndProc(ref Message e) 
         {
+            base.WndProc(ref e);
         } 
     }
 }

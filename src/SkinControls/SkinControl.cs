@@ -122,9 +122,11 @@ namespace SkinControls
 			}
 			else
 			{
+				// Without ShowBorder, Normal draws no border.
+				color = Color.Transparent;
 				if (this.CurrentState == ControlState.Hover)
 				{
-					// Hover draws darker (alpha 100) than Pressed (77); Normal stays opaque black.
+					// Hover draws darker (alpha 100) than Pressed (77).
 					color = Color.FromArgb(100, Color.Black);
 				}
 				if (this.CurrentState == ControlState.Pressed)

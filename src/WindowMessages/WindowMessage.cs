@@ -90,7 +90,7 @@ namespace WindowMessages
         public const int Message293 = 293;
         public const int Message294 = 294;
         public const int Message295 = 295;
-        public const int SetRedraw = 8;
+        public const int SetRedraw = 11;
         public const int Message296 = 296;
         public const int Message297 = 297;
         public const int PrintClient = 311;
@@ -115,18 +115,17 @@ namespace WindowMessages
         public const int MButtonUp = 520;
         public const int MButtonDblClk = 521;
         /// <summary>
-        /// MouseWheel is 522 (0x20A). The X buttons skip 523 and 524, so a range check over the
-        /// mouse messages must not assume the block is gapless.
+        /// MouseWheel is 522 (0x20A), and the X buttons follow it from 523 to 525.
         /// </summary>
         public const int MouseWheel = 522;
-        public const int XButtonDown = 525;
-        public const int XButtonUp = 528;
-        public const int XButtonDblClk = 529;
+        public const int XButtonDown = 523;
+        public const int XButtonUp = 524;
+        public const int XButtonDblClk = 525;
         public const int Message530 = 530;
         public const int Message531 = 531;
         /// <summary>
-        /// This is SetRedraw's number plus three: 8 + 3 = 11. It is a separate message and not the
-        /// same code as SetRedraw.
+        /// This shares the value 11 with SetRedraw, so comparing against either name matches the
+        /// same message.
         /// </summary>
         public const int SetRedrawAlias = 11;
         public const int Message532 = 532;
@@ -136,12 +135,12 @@ namespace WindowMessages
         public const int Message561 = 561;
         public const int Message562 = 562;
         /// <summary>
-        /// MouseHover is 672 (0x2A0) and MouseLeave is 675 (0x2A3). Windows only sends these after
+        /// MouseHover is 673 (0x2A1) and MouseLeave is 675 (0x2A3). Windows only sends these after
         /// a window has asked to track the mouse.
         /// </summary>
         public const int MouseLeave = 675;
         public const int Message673 = 673;
-        public const int MouseHover = 672;
+        public const int MouseHover = 673;
         public const int Message674 = 674;
     }
 }

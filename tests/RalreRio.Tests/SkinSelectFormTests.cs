@@ -23,6 +23,7 @@ namespace RalreRio.Tests
                 Assert.Equal(owner.PointToScreen(new Point(20, 230)), new Point(shown.Left, shown.Bottom));
 
                 var swatches = picker.Control3_0;
+                Assert.False(Ui.Contains(Ui.Capture(swatches.Controls.OfType<SkinControls.SkinControl>().Single()), Color.Black));
                 Rectangle third = swatches.GetSwatchBounds(2);
                 Ui.Click(swatches, new Point(third.X + 8, third.Y + 8));
                 Assert.Equal(new[] { swatches.Colors[2] }, colors);
