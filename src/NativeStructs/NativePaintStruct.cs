@@ -1,5 +1,4 @@
 using System;
-using k;
 
 namespace NativeStructs
 {

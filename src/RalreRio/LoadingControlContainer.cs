@@ -4,7 +4,7 @@ using System.Drawing;
 using System.ComponentModel;
 using RalreRio.Win32;
 using RalreRio.Win32.Enum;
-using NativeStructs3;
+using NativeStructs;
 
 namespace RalreRio
 {

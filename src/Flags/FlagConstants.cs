@@ -1,4 +1,4 @@
-namespace Flags2
+namespace Flags
 {
   /// <summary>
   /// Each constant is a single bit, so they can be combined with bitwise OR and tested with AND.

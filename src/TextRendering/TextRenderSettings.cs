@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace TextRendering3
+namespace TextRendering
 {
 	internal class TextRenderSettings
 	{

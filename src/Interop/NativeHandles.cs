@@ -2,13 +2,13 @@ using System;
 
 namespace Interop
 {
-    internal class NativeHandles2
+    internal class NativeHandles
     {
-        public NativeHandles2()
+        public NativeHandles()
         {
         }
 
-        static NativeHandles2()
+        static NativeHandles()
         {
             // The pointer value -1, set once when the type is first used.
             InvalidHandle = new IntPtr(-1);

@@ -1,4 +1,4 @@
-namespace NativeStructs3
+namespace NativeStructs
 {
     using RalreRio.Win32.Enum;
     using System;
@@ -9,7 +9,7 @@ namespace NativeStructs3
     internal struct MouseTrackData
     {
         internal uint DataSize;
-        internal Enum6 TrackFlags;
+        internal TrackMouseEventFlags TrackFlags;
         internal IntPtr TrackedHandle;
         internal uint HoverTime;
     }

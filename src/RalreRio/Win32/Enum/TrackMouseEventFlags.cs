@@ -4,7 +4,7 @@ namespace RalreRio.Win32.Enum
     /// TrackMouseEvent flags (TME_HOVER, TME_LEAVE, TME_NONCLIENT, TME_QUERY, TME_CANCEL).
     /// </summary>
     [System.Flags]
-    internal enum Enum6 : uint
+    internal enum TrackMouseEventFlags : uint
     {
         Hover = 0x1,
         Leave = 0x2,

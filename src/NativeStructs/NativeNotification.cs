@@ -1,4 +1,4 @@
-namespace k;
+namespace NativeStructs;
 
 using System;
 using System.Runtime.CompilerServices;
