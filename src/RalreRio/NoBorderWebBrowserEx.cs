@@ -6,8 +6,9 @@ using RalreRio.Win32.Com;
 namespace RalreRio
 { 
     /// <summary>
-    /// Answers the MSHTML host UI callbacks itself. Every callback returns 0 (S_OK), which MSHTML
-    /// reads as handled by the host, so its own default UI is not used.
+    /// Answers the MSHTML host UI callbacks itself. Most callbacks return S_OK, which MSHTML reads
+    /// as handled by the host, so its own default UI is not used; TranslateAccelerator,
+    /// TranslateUrl and FilterDataObject return S_FALSE and leave the key, URL and data to MSHTML.
     /// </summary>
     public class NoBorderWebBrowserEx : WebBrowserEx, IDocHostUIHandler
     {
@@ -31,7 +32,7 @@ namespace RalreRio
 
             // S_OK reports that the host showed the menu, so MSHTML shows no context menu of its
             // own.
-            return 0;
+            return HResultCodes.ResultOk;
 
         }
          
@@ -40,7 +41,7 @@ namespace RalreRio
         {
 
             // info is not modified, so the values MSHTML passes in stay as they are.
-            return 0;
+            return HResultCodes.ResultOk;
 
         }
 
@@ -51,7 +52,7 @@ namespace RalreRio
 
             // S_OK reports that the host put up its own menus and toolbars, so MSHTML does not
             // show its own.
-            return 0;
+            return HResultCodes.ResultOk;
 
         }
 
@@ -60,7 +61,7 @@ namespace RalreRio
         int IDocHostUIHandler.HideUI()
         {
 
-            return 0;
+            return HResultCodes.ResultOk;
 
         }
 
@@ -69,7 +70,7 @@ namespace RalreRio
         int IDocHostUIHandler.UpdateUI()
         {
 
-            return 0;
+            return HResultCodes.ResultOk;
 
         }
 
@@ -79,7 +80,7 @@ namespace RalreRio
 
         {
 
-            return 0;
+            return HResultCodes.ResultOk;
 
         }
 
@@ -88,7 +89,7 @@ namespace RalreRio
         int IDocHostUIHandler.OnDocWindowActivate(bool fActivate)
         {
 
-            return 0;
+            return HResultCodes.ResultOk;
 
 
         }
@@ -99,7 +100,7 @@ namespace RalreRio
 
         {
 
-            return 0;
+            return HResultCodes.ResultOk;
 
         }
 
@@ -109,7 +110,7 @@ namespace RalreRio
 
         {
 
-            return 0;
+            return HResultCodes.ResultOk;
 
         }
 
@@ -129,7 +130,7 @@ namespace RalreRio
 
             pbstrKey = string.Empty;
 
-            return 0;
+            return HResultCodes.ResultOk;
 
         }
 
@@ -141,7 +142,7 @@ namespace RalreRio
 
             ppDropTarget = null;
 
-            return 0;
+            return HResultCodes.ResultOk;
 
         }
 
@@ -154,7 +155,7 @@ namespace RalreRio
             // With a null object, page scripts get no object behind window.external.
             ppDispatch = null;
 
-            return 0;
+            return HResultCodes.ResultOk;
 
         }
 
@@ -176,7 +177,7 @@ namespace RalreRio
         {
             ppDORet = null;
 
-            return (int)1;
+            return 1;
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ namespace RalreRio
     using System;
     using System.Drawing;
     using System.Windows.Forms;
+    using WindowMessages;
 
     /// <summary>
     /// Tree view with 20-pixel rows, no connecting lines, and the native double-buffered style
@@ -66,7 +67,7 @@ namespace RalreRio
             if (base.GetStyle(ControlStyles.UserPaint))
             {
                 IntPtr hdc = e.Graphics.GetHdc();
-                Message printMessage = Message.Create(base.Handle, 0x318, hdc, new IntPtr(PRF_CLIENT));
+                Message printMessage = Message.Create(base.Handle, WindowMessage.PrintClient, hdc, new IntPtr(PRF_CLIENT));
                 base.DefWndProc(ref printMessage);
                 // The HDC must be released before base.OnPaint uses the same Graphics again.
                 e.Graphics.ReleaseHdc(hdc);

@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using RalreRio.ComboDropDown;
+using WindowMessages;
 
 namespace RalreRio
 {
@@ -334,7 +335,7 @@ namespace RalreRio
         {
             // Only in DropDownList style do these messages open the list. The message still
             // reaches base.WndProc afterwards.
-            if (((m.Msg == 0x312) || ((m.Msg == 0x100) && (m.WParam.ToInt32() == 13))) && (this.DropDownStyle == ComboBoxStyle.DropDownList))
+            if (((m.Msg == WindowMessage.HotKey) || ((m.Msg == WindowMessage.KeyDown) && ((Keys)m.WParam.ToInt32() == Keys.Return))) && (this.DropDownStyle == ComboBoxStyle.DropDownList))
             {
                 this.ShowDropdown();
             }

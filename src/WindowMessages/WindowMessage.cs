@@ -10,11 +10,11 @@ namespace WindowMessages
         public const int Null = 0;
         public const int Create = 1;
         public const int SetText = 12;
-        public const int Message770 = 770;
-        public const int Message786 = 786;
-        public const int Message791 = 791;
-        public const int Message792 = 792;
-        public const int Message794 = 794;
+        public const int Paste = 770;
+        public const int HotKey = 786;
+        public const int Print = 791;
+        public const int PrintClient = 792;
+        public const int ThemeChanged = 794;
         public const int GetText = 13;
         public const int GetTextLength = 14;
         public const int Paint = 15;
@@ -51,12 +51,12 @@ namespace WindowMessages
         public const int NcActivate = 134;
         public const int GetDialogCode = 135;
         public const int Size = 5;
-        public const int NcMouseMove = 136;
+        public const int SyncPaint = 136;
         /// <summary>
         /// The non-client mouse block, 160 to 169, mirrors the client block 512 to 521 at an offset
         /// of 352. For example, NcLButtonDown 161 + 352 = 513, which is LButtonDown.
         /// </summary>
-        public const int NcMouseMoveAlias = 160;
+        public const int NcMouseMove = 160;
         public const int NcLButtonDown = 161;
         public const int NcLButtonUp = 162;
         public const int NcLButtonDblClk = 163;
@@ -79,21 +79,21 @@ namespace WindowMessages
         public const int HScroll = 276;
         public const int VScroll = 277;
         public const int InitMenu = 278;
-        public const int Enable = 7;
+        public const int SetFocus = 7;
         public const int InitMenuPopup = 279;
         public const int MenuSelect = 287;
         public const int MenuChar = 288;
         public const int EnterIdle = 289;
-        public const int Message290 = 290;
-        public const int Message291 = 291;
-        public const int Message292 = 292;
-        public const int Message293 = 293;
-        public const int Message294 = 294;
-        public const int Message295 = 295;
+        public const int MenuRButtonUp = 290;
+        public const int MenuDrag = 291;
+        public const int MenuGetObject = 292;
+        public const int UninitMenuPopup = 293;
+        public const int MenuCommand = 294;
+        public const int ChangeUIState = 295;
         public const int SetRedraw = 11;
-        public const int Message296 = 296;
-        public const int Message297 = 297;
-        public const int PrintClient = 311;
+        public const int UpdateUIState = 296;
+        public const int QueryUIState = 297;
+        public const int CtlColorScrollBar = 311;
         /// <summary>
         /// Client mouse messages start at 512 (0x200). LButtonDown through MButtonDblClk, 513 to
         /// 521, follow one per number.
@@ -109,7 +109,7 @@ namespace WindowMessages
         public const int LButtonDblClk = 515;
         public const int RButtonDown = 516;
         public const int RButtonUp = 517;
-        public const int SetEnabled = 10;
+        public const int Enable = 10;
         public const int RButtonDblClk = 518;
         public const int MButtonDown = 519;
         public const int MButtonUp = 520;
@@ -121,19 +121,19 @@ namespace WindowMessages
         public const int XButtonDown = 523;
         public const int XButtonUp = 524;
         public const int XButtonDblClk = 525;
-        public const int Message530 = 530;
-        public const int Message531 = 531;
+        public const int ExitMenuLoop = 530;
+        public const int NextMenu = 531;
         /// <summary>
         /// This shares the value 11 with SetRedraw, so comparing against either name matches the
         /// same message.
         /// </summary>
         public const int SetRedrawAlias = 11;
-        public const int Message532 = 532;
+        public const int Sizing = 532;
         public const int CaptureChanged = 533;
-        public const int Message534 = 534;
-        public const int Message546 = 546;
-        public const int Message561 = 561;
-        public const int Message562 = 562;
+        public const int Moving = 534;
+        public const int MdiActivate = 546;
+        public const int EnterSizeMove = 561;
+        public const int ExitSizeMove = 562;
         /// <summary>
         /// MouseHover is 673 (0x2A1) and MouseLeave is 675 (0x2A3). Windows only sends these after
         /// a window has asked to track the mouse.
@@ -141,6 +141,6 @@ namespace WindowMessages
         public const int MouseLeave = 675;
         public const int Message673 = 673;
         public const int MouseHover = 673;
-        public const int Message674 = 674;
+        public const int NcMouseLeave = 674;
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using WindowMessages;
 
 namespace RalreRio.Utility
 {
@@ -44,7 +45,7 @@ namespace RalreRio.Utility
 
 			protected override void WndProc(ref Message e)
 			{
-				if (e.Msg == 786 && !this.disposed)
+				if (e.Msg == WindowMessage.HotKey && !this.disposed)
 				{
 					HotkeyManage manage = (HotkeyManage)this.owner;
 					EventHandler handler;
