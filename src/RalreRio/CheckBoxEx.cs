@@ -109,7 +109,7 @@ namespace RalreRio
         /// Draws a three-point check mark scaled to the square; with a 12-pixel square the points
         /// sit at x offsets 2, 4 and 10.
         /// </summary>
-        private void HitRect(Graphics gr, Rectangle r, Color baseColor)
+        private void DrawCheckMark(Graphics gr, Rectangle r, Color baseColor)
         {
             using (Pen pen = new Pen(baseColor, 2f))
             {
@@ -222,7 +222,7 @@ namespace RalreRio
 
             if (base.CheckState == CheckState.Checked)
             {
-                this.HitRect(graphics, checkButtonRect, borderColor);
+                this.DrawCheckMark(graphics, checkButtonRect, borderColor);
             }
             else if (base.CheckState == CheckState.Indeterminate)
             {
@@ -249,44 +249,44 @@ namespace RalreRio
         {
             // EndEllipsis shortens text that does not fit the text rectangle with an ellipsis
             // instead of clipping it.
-            TextFormatFlags flags1 = TextFormatFlags.EndEllipsis;
+            TextFormatFlags flags = TextFormatFlags.EndEllipsis;
             switch (alignment)
             {
                 case ContentAlignment.TopLeft:
                 case ContentAlignment.TopCenter:
                 case ContentAlignment.TopRight:
                     {
-                        flags1 |= TextFormatFlags.Top;
+                        flags |= TextFormatFlags.Top;
                         break;
                     }
                 case ContentAlignment.MiddleLeft:
                 case ContentAlignment.MiddleCenter:
                 case ContentAlignment.MiddleRight:
                     {
-                        flags1 |= TextFormatFlags.VerticalCenter;
+                        flags |= TextFormatFlags.VerticalCenter;
                         break;
                     }
                 case ContentAlignment.BottomLeft:
                 case ContentAlignment.BottomCenter:
                 case ContentAlignment.BottomRight:
                     {
-                        flags1 |= TextFormatFlags.Bottom;
+                        flags |= TextFormatFlags.Bottom;
                         break;
                     }
             }
             if ((alignment & AnyLeft) != 0)
             {
-                flags1 |= rightToLeft ? TextFormatFlags.Right : TextFormatFlags.Left;
+                flags |= rightToLeft ? TextFormatFlags.Right : TextFormatFlags.Left;
             }
             else if ((alignment & AnyRight) != 0)
             {
-                flags1 |= rightToLeft ? TextFormatFlags.Left : TextFormatFlags.Right;
+                flags |= rightToLeft ? TextFormatFlags.Left : TextFormatFlags.Right;
             }
             else
             {
-                flags1 |= TextFormatFlags.HorizontalCenter;
+                flags |= TextFormatFlags.HorizontalCenter;
             }
-            return flags1;
+            return flags;
         }
     }
 }

@@ -131,7 +131,7 @@ namespace RalreRio
         /// Wheel over the editor pulls focus to the control; if the pointer is over the button
         /// image the dropdown is opened.
         /// </summary>
-        private void EditorMouseWheel(object e, EventArgs g)
+        private void EditorMouseWheel(object sender, EventArgs e)
         {
             if (!Focused)
             {
@@ -241,11 +241,11 @@ namespace RalreRio
         {
         }
 
-        private void EditorKeyDown(object e, KeyEventArgs g)
+        private void EditorKeyDown(object sender, KeyEventArgs e)
         {
             // KeyData must equal Return exactly, so Shift+Enter or Ctrl+Enter do not raise
             // EnterKeyPressed.
-            if (g.KeyData == Keys.Return)
+            if (e.KeyData == Keys.Return)
             {
                 EventHandler handler = Events[EnterKeyPressedKey] as EventHandler;
                 if (handler != null)
@@ -259,17 +259,17 @@ namespace RalreRio
         /// Skips the base GotFocus when the control itself already reports focus, so it is raised
         /// once per focus change.
         /// </summary>
-        private void EditorGotFocus(object e, EventArgs g)
+        private void EditorGotFocus(object sender, EventArgs e)
         {
             if (this.Focused)
             {
                 return;
             }
 
-            base.OnGotFocus(g);
+            base.OnGotFocus(e);
         }
 
-        private void EditorTextChanged(object e, EventArgs g)
+        private void EditorTextChanged(object sender, EventArgs e)
         {
             OnEditorTextChanged();
         }

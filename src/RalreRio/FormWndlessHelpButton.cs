@@ -9,7 +9,7 @@ namespace RalreRio
     public class FormWndlessHelpButton : FormWndlessBoxButton
     {
         Font _helpFont;
-        string _helpingfo;
+        string _helpText;
 
         /// <summary>
         /// Clears the font and text references without disposing the font, then lets the base class
@@ -18,7 +18,7 @@ namespace RalreRio
         protected override void Dispose(bool disposing)
         {
             _helpFont = null;
-            _helpingfo = null;
+            _helpText = null;
             base.Dispose(disposing);
         }
 
@@ -30,7 +30,7 @@ namespace RalreRio
         public override void OnPaint(Graphics graphics)
         {
             base.OnPaint(graphics);
-            TextRenderer.DrawText(graphics, _helpingfo, _helpFont ?? SystemFonts.CaptionFont, this.Bounds, this.Renderer.Style.ButtonStyle().FontColor,
+            TextRenderer.DrawText(graphics, _helpText, _helpFont ?? SystemFonts.CaptionFont, this.Bounds, this.Renderer.Style.ButtonStyle().FontColor,
                 TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
         }
 
@@ -51,13 +51,13 @@ namespace RalreRio
 
         public string Text
         {
-            get { return _helpingfo; }
+            get { return _helpText; }
             set
             {
                 // String comparison is by value, so assigning the same text again does nothing.
-                if (_helpingfo != value)
+                if (_helpText != value)
                 {
-                    _helpingfo = value;
+                    _helpText = value;
                 }
             }
         }

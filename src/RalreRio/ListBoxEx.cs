@@ -13,8 +13,8 @@ namespace RalreRio
     public class ListBoxEx : ListBox
     {
         private readonly ListBoxExItemCollection _items;
-        internal int actEntityisRightButtonDown;
-        internal int MoveMesssagePost;
+        internal int rightButtonDown;
+        internal int leftButtonMoving;
 
         public ListBoxEx()
         {
@@ -38,7 +38,7 @@ namespace RalreRio
         {
             if (e.Button == MouseButtons.Right)
             {
-                actEntityisRightButtonDown = 1;
+                rightButtonDown = 1;
             }
             base.OnMouseDown(e);
         }
@@ -47,15 +47,15 @@ namespace RalreRio
         {
             if (e.Button == MouseButtons.Left)
             {
-                MoveMesssagePost = 1;
+                leftButtonMoving = 1;
             }
             base.OnMouseMove(e);
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            actEntityisRightButtonDown = 0;
-            MoveMesssagePost = 0;
+            rightButtonDown = 0;
+            leftButtonMoving = 0;
             base.OnMouseUp(e);
         }
 

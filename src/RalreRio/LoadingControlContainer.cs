@@ -14,29 +14,29 @@ namespace RalreRio
     /// </summary>
     public class LoadingControlContainer : Control
     {
-        private Control control1;
-        private Image image1;
+        private Control hostedControl;
+        private Image loadingImage;
         private int int1 =-1;
-        private Label label1;
-        private Panel panel1;
-        private PictureBox picture1;
-        private Status status1 = Status.Loading;
-        private string string1;
-        private string string2;
+        private Label messageLabel;
+        private Panel loadingPanel;
+        private PictureBox loadingPicture;
+        private Status status = Status.Loading;
+        private string loadingText;
+        private string errorText;
 
 
         #region Constructor
         public LoadingControlContainer()
         {
             this.Init();
-            this.label1.Text = this.LoadingText;
+            this.messageLabel.Text = this.LoadingText;
         }
         public LoadingControlContainer(bool useErrorEvent)
         {
           
 
             this.Init();
-            this.label1.Text = this.LoadingText;
+            this.messageLabel.Text = this.LoadingText;
         }
         #endregion
 
@@ -49,13 +49,13 @@ namespace RalreRio
         {
             if (success)
             {
-                this.status1 = Status.Completed;
+                this.status = Status.Completed;
                 this.Show(false);
             }
             else
             {
-                this.status1 = Status.Error;
-                this.label1.Text = this.ErrorText;
+                this.status = Status.Error;
+                this.messageLabel.Text = this.ErrorText;
                 this.ResetLabelSize();
                 this.Show(true);
             }
@@ -83,7 +83,7 @@ namespace RalreRio
         {
             // Escape is consumed only while loading. In the Completed or Error state, and for
             // every other key, normal command handling applies.
-            if ((keyData != Keys.Escape) || (this.status1 != Status.Loading))
+            if ((keyData != Keys.Escape) || (this.status != Status.Loading))
             {
                 return base.ProcessCmdKey(ref msg, keyData);
             }
@@ -100,8 +100,8 @@ namespace RalreRio
         }
         public void Loading()
         {
-            this.status1 = Status.Loading;
-            this.label1.Text = this.LoadingText;
+            this.status = Status.Loading;
+            this.messageLabel.Text = this.LoadingText;
             this.ResetLabelSize();
             this.Show(true);
         }
@@ -123,25 +123,25 @@ namespace RalreRio
         private void Init()
         {
             // The child controls must exist before the LoadingText and LoadingImage setters below
-            // run, since both write to them and the image setter measures through panel1.
-            this.label1 = new Label();
-            this.picture1 = new PictureBox();
-            this.panel1 = new Panel();
-            this.label1.Size = new Size(0x1c, 0x1c);
-            this.label1.TabIndex = 0;
-            this.label1.ImageAlign = ContentAlignment.MiddleCenter;
-            this.label1.TextAlign = ContentAlignment.MiddleRight;
-            this.picture1.Size = (Size)new Point(0x1c, 0x1c);
-            this.picture1.SizeMode = PictureBoxSizeMode.AutoSize;
-            this.panel1.Size = (Size)new Point(150, 150);
-            this.panel1.Anchor = ((AnchorStyles.Bottom | AnchorStyles.Top) | AnchorStyles.Left) | AnchorStyles.Right;
-            this.panel1.BackColor = Color.Transparent;
-            this.panel1.BorderStyle = BorderStyle.FixedSingle;
-            this.panel1.Controls.Add(this.picture1);
-            this.panel1.Controls.Add(this.label1);
-            this.panel1.Location = new Point(0, 0);
-            this.panel1.TabIndex = 20;
-            this.Controls.Add(this.panel1);
+            // run, since both write to them and the image setter measures through loadingPanel.
+            this.messageLabel = new Label();
+            this.loadingPicture = new PictureBox();
+            this.loadingPanel = new Panel();
+            this.messageLabel.Size = new Size(0x1c, 0x1c);
+            this.messageLabel.TabIndex = 0;
+            this.messageLabel.ImageAlign = ContentAlignment.MiddleCenter;
+            this.messageLabel.TextAlign = ContentAlignment.MiddleRight;
+            this.loadingPicture.Size = new Size(0x1c, 0x1c);
+            this.loadingPicture.SizeMode = PictureBoxSizeMode.AutoSize;
+            this.loadingPanel.Size = new Size(150, 150);
+            this.loadingPanel.Anchor = ((AnchorStyles.Bottom | AnchorStyles.Top) | AnchorStyles.Left) | AnchorStyles.Right;
+            this.loadingPanel.BackColor = Color.Transparent;
+            this.loadingPanel.BorderStyle = BorderStyle.FixedSingle;
+            this.loadingPanel.Controls.Add(this.loadingPicture);
+            this.loadingPanel.Controls.Add(this.messageLabel);
+            this.loadingPanel.Location = new Point(0, 0);
+            this.loadingPanel.TabIndex = 20;
+            this.Controls.Add(this.loadingPanel);
             this.ResetLabelSize();
             this.ForeColor = Color.Black;
             this.Dock = DockStyle.Fill;
@@ -162,30 +162,30 @@ namespace RalreRio
         private void ResetLabelSize()
         {
             Size size;
-            using (Graphics graphics = this.panel1.CreateGraphics())
+            using (Graphics graphics = this.loadingPanel.CreateGraphics())
             {
-                size = graphics.MeasureString(this.label1.Text, this.label1.Font).ToSize();
+                size = graphics.MeasureString(this.messageLabel.Text, this.messageLabel.Font).ToSize();
             }
             size.Width += 4;
             size.Height += 4;
-            if (this.image1 != null)
+            if (this.loadingImage != null)
             {
-                if (this.image1.Size.Height >= size.Height)
+                if (this.loadingImage.Size.Height >= size.Height)
                 {
-                    size.Height = this.image1.Size.Height + 6;
+                    size.Height = this.loadingImage.Size.Height + 6;
                 }
-                size.Width += this.image1.Size.Width + 6;
+                size.Width += this.loadingImage.Size.Width + 6;
             }
-            this.label1.Size =size;
-            this.picture1.Size =size;
-            if (this.picture1.Image != null)
+            this.messageLabel.Size =size;
+            this.loadingPicture.Size =size;
+            if (this.loadingPicture.Image != null)
             {
                 // Vertically centres the image at x 4. A label height of 18 and an image height of
                 // 16 put its top at 1.
-                this.picture1.Location =new Point(4, ((this.label1.Height - this.picture1.Image.Height) / 2));
+                this.loadingPicture.Location =new Point(4, ((this.messageLabel.Height - this.loadingPicture.Image.Height) / 2));
             }
-            this.panel1.Size=new Size((size.Width + 10), (size.Height + 10));
-            this.panel1.Location=new Point(((this.Width - this.panel1.Width) / 2),((this.Height - this.panel1.Height) / 2));
+            this.loadingPanel.Size=new Size((size.Width + 10), (size.Height + 10));
+            this.loadingPanel.Location=new Point(((this.Width - this.loadingPanel.Width) / 2),((this.Height - this.loadingPanel.Height) / 2));
             base.Refresh();
         }
         private void Show(bool show)
@@ -194,7 +194,7 @@ namespace RalreRio
             {
                 this.int1 = -1;
             }
-            this.panel1.Visible = show;
+            this.loadingPanel.Visible = show;
             if (show)
             {
                 this.Visible = true;
@@ -203,7 +203,7 @@ namespace RalreRio
             else
             {
                 // A hosted control stays in view; only the loading panel goes.
-                this.Visible = this.control1 != null;
+                this.Visible = this.hostedControl != null;
             }
         }
         #endregion
@@ -214,18 +214,18 @@ namespace RalreRio
         {
             get
             {
-                return this.control1;
+                return this.hostedControl;
             }
             set
             {
                 // Detach the previously hosted control from its parent before adopting the new
                 // one; the container then takes its place on its own parent.
                 Control parent = this.Parent;
-                if (this.control1 != null)
+                if (this.hostedControl != null)
                 {
-                    if (this.control1.Parent != null)
+                    if (this.hostedControl.Parent != null)
                     {
-                        this.control1.Parent.Controls.Remove(this.control1);
+                        this.hostedControl.Parent.Controls.Remove(this.hostedControl);
                     }
                 }
                 else if (this.Parent != null)
@@ -252,7 +252,7 @@ namespace RalreRio
                         this.BringToFront();
                         this.ResetLabelSize();
                     }
-                    this.control1 = value;
+                    this.hostedControl = value;
                 }
             }
         }
@@ -264,11 +264,11 @@ namespace RalreRio
         {
             get
             {
-                return this.string2;
+                return this.errorText;
             }
             set
             {
-                this.string2 = value;
+                this.errorText = value;
             }
         }
         [Browsable(false)]
@@ -277,7 +277,7 @@ namespace RalreRio
             get
             {
                 // True only after Completed(true); Loading and Error both read as false.
-                return (this.status1 == Status.Completed);
+                return (this.status == Status.Completed);
             }
         }
         /// <summary>
@@ -288,13 +288,13 @@ namespace RalreRio
         {
             get
             {
-                return this.image1;
+                return this.loadingImage;
             }
             set
             {
-                this.image1 = value;
-                this.picture1.Image = this.image1;
-                this.picture1.Visible = this.image1 != null;
+                this.loadingImage = value;
+                this.loadingPicture.Image = this.loadingImage;
+                this.loadingPicture.Visible = this.loadingImage != null;
                 this.ResetLabelSize();
             }
         }
@@ -306,12 +306,12 @@ namespace RalreRio
         {
             get
             {
-                return this.string1;
+                return this.loadingText;
             }
             set
             {
-                this.string1 = value;
-                this.label1.Text = this.string1;
+                this.loadingText = value;
+                this.messageLabel.Text = this.loadingText;
                 this.ResetLabelSize();
             }
         }

@@ -25,7 +25,7 @@ namespace RalreRio
 			// No form icon is set, so the caption shows no icon.
 			this.Icon = null;
 			ShowIcon = false;
-			// Scaling is off, so the fixed pixel offsets used in InitLayots are not rescaled.
+			// Scaling is off, so the fixed pixel offsets used in InitLayouts are not rescaled.
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			InitializeControls();
 		} 
@@ -76,7 +76,7 @@ namespace RalreRio
 		ShowButton(Buttons, DefaultButton); 
 		SetIcon(Icon);
 		ShowButton(Owner);
-		InitLayots();
+		InitLayouts();
 
 		StartPosition = FormStartPosition.CenterScreen;
 		Style = base.SkinStyle; 
@@ -262,7 +262,7 @@ namespace RalreRio
 		}
 	}
 	#region
-	private void InitLayots()
+	private void InitLayouts()
 	{
 		// These positions replace those set in InitializeControls, below the caption; the label
 		// takes the size of its text wrapped to keep the dialog within MaxSize.

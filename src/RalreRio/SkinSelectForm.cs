@@ -11,7 +11,7 @@ namespace RalreRio
     public class SkinSelectForm : NoActiveForm
     {
         private bool _UpdateUI = false;
-        private SkinnedControl _ItemBackGroud = null;
+        private SkinnedControl _ItemBackground = null;
         private SkinControl _Control = null;
         private Form _OwnerForm;
         private HSLColor _HSLColor = null;
@@ -61,12 +61,12 @@ namespace RalreRio
                 Color.FromArgb(100, 118, 135), Color.FromArgb(118, 96, 138), Color.FromArgb(64, 64, 64), Color.FromArgb(0, 80, 239) };
             _Colors.AddRange(palette);
             this.Size = new Size(180, 196);
-            _ItemBackGroud = new SkinnedControl();
-            _ItemBackGroud.Dock = DockStyle.Fill;
-            _ItemBackGroud.SkinColor = _Colors[0];
-            _ItemBackGroud.Colors.AddRange(_Colors);
-            _ItemBackGroud.MouseMove += _ClsoeButtonMouseMove;
-            _ItemBackGroud.MouseDown += _ClsoeButtonMouseDown;
+            _ItemBackground = new SkinnedControl();
+            _ItemBackground.Dock = DockStyle.Fill;
+            _ItemBackground.SkinColor = _Colors[0];
+            _ItemBackground.Colors.AddRange(_Colors);
+            _ItemBackground.MouseMove += _ItemBackgroundMouseMove;
+            _ItemBackground.MouseDown += _ItemBackgroundMouseDown;
             _Control = new SkinControl();
             _Control.Location = new Point(152, 128);
             _Control.Click += _TryClickButton;
@@ -82,8 +82,8 @@ namespace RalreRio
             _HsiLabel = CreateLabel(8, 156);
             _MaLabel = CreateLabel(8, 132);
             _CmykyLineControl = CreateLine(176);
-            _ItemBackGroud.Controls.Add(_Control);
-            this.Controls.Add(_ItemBackGroud);
+            _ItemBackground.Controls.Add(_Control);
+            this.Controls.Add(_ItemBackground);
             this.ShowColor(_Colors[0]);
         }
 
@@ -93,7 +93,7 @@ namespace RalreRio
             line.ForeColor = Color.Silver;
             line.BackColor = Color.White;
             line.SetBounds(8, top, 164, 4);
-            _ItemBackGroud.Controls.Add(line);
+            _ItemBackground.Controls.Add(line);
             return line;
         }
 
@@ -107,7 +107,7 @@ namespace RalreRio
             trackBar.BackColor = Color.White;
             trackBar.SetBounds(4, top, 96, 22);
             trackBar.ValueChanged += _RgbTrackBarValueChanged;
-            _ItemBackGroud.Controls.Add(trackBar);
+            _ItemBackground.Controls.Add(trackBar);
             return trackBar;
         }
 
@@ -117,7 +117,7 @@ namespace RalreRio
             label.AutoSize = true;
             label.BackColor = Color.White;
             label.Location = new Point(left, top);
-            _ItemBackGroud.Controls.Add(label);
+            _ItemBackground.Controls.Add(label);
             return label;
         }
 
@@ -141,8 +141,8 @@ namespace RalreRio
             _HSLColor = new HSLColor(color);
             _HsiLabel.Text = string.Format("H {0} S {1:0}% I {2:0}%", _HSLColor.Hue, _HSLColor.Saturation * 100, _HSLColor.Luminance * 100);
             _MaLabel.Text = string.Format("#{0:X2}{1:X2}{2:X2}", color.R, color.G, color.B);
-            _ItemBackGroud.SkinColor = color;
-            _ItemBackGroud.Invalidate();
+            _ItemBackground.SkinColor = color;
+            _ItemBackground.Invalidate();
         }
 
         private void _RgbTrackBarValueChanged(object sender, EventArgs e)
@@ -183,24 +183,24 @@ namespace RalreRio
         }
         #endregion
 
-        #region _ClsoeButtonMouseMove Event
+        #region _ItemBackgroundMouseMove Event
 
-        private void _ClsoeButtonMouseMove(object sender, MouseEventArgs e)
+        private void _ItemBackgroundMouseMove(object sender, MouseEventArgs e)
         {
             // The background item may not be set yet, so painting is skipped until it exists.
-            if (_ItemBackGroud != null)
-                _ItemBackGroud.PicturePaint2(e.Location, true, true);
+            if (_ItemBackground != null)
+                _ItemBackground.SelectSwatch(e.Location, true, true);
         }
         #endregion
 
-        #region _ClsoeButtonMouseDown Event
+        #region _ItemBackgroundMouseDown Event
 
-        private void _ClsoeButtonMouseDown(object sender, MouseEventArgs e)
+        private void _ItemBackgroundMouseDown(object sender, MouseEventArgs e)
         {
-            if (_ItemBackGroud != null && _ItemBackGroud.PicturePaint2(e.Location, false, true))
+            if (_ItemBackground != null && _ItemBackground.SelectSwatch(e.Location, false, true))
             {
-                this.ShowColor(_ItemBackGroud.SkinColor);
-                OnColorChanged(new ColorChangedEventArgs(_ItemBackGroud.SkinColor));
+                this.ShowColor(_ItemBackground.SkinColor);
+                OnColorChanged(new ColorChangedEventArgs(_ItemBackground.SkinColor));
             }
         }
         #endregion
@@ -320,10 +320,10 @@ namespace RalreRio
         }
         #endregion
 
-        #region Control3_0 property
-        internal SkinnedControl Control3_0
+        #region ItemBackground property
+        internal SkinnedControl ItemBackground
         {
-            get { return _ItemBackGroud; }
+            get { return _ItemBackground; }
         } 
         #endregion
     }

@@ -27,17 +27,17 @@ namespace RalreRio
     private string _loadingText;
     private string _errorText;
     private WebBrowserNavigatingEventHandler _webBrowserNavigatingEvent;
-    private WebBrowserNavigatingEventHandler __WebBrowserNavigatingEventHandler;
+    private WebBrowserNavigatingEventHandler _navigatingHandler;
 
     public event WebBrowserNavigatingEventHandler BrowserNavigating
     {
       add
       {
-        _webBrowserNavigatingEvent = (WebBrowserNavigatingEventHandler)Delegate.Combine(_webBrowserNavigatingEvent, value);
+        _webBrowserNavigatingEvent += value;
       }
       remove
       {
-        _webBrowserNavigatingEvent = (WebBrowserNavigatingEventHandler)Delegate.Remove(_webBrowserNavigatingEvent, value);
+        _webBrowserNavigatingEvent -= value;
       }
     }
 
@@ -61,7 +61,7 @@ namespace RalreRio
     {
       if (disposing && _wb != null)
       {
-        _wb.Navigating -= __WebBrowserNavigatingEventHandler;
+        _wb.Navigating -= _navigatingHandler;
         _wb.DocumentCompleted -= WBDocumentCompleted;
       }
       base.Dispose(disposing);
@@ -103,8 +103,8 @@ namespace RalreRio
       _wb = new NoBorderWebBrowserEx();
       _wb.Dock = DockStyle.Fill;
       this.ResetBrowserProperties();
-      __WebBrowserNavigatingEventHandler = this.WBNavigating;
-      _wb.Navigating += __WebBrowserNavigatingEventHandler;
+      _navigatingHandler = this.WBNavigating;
+      _wb.Navigating += _navigatingHandler;
       _wb.DocumentCompleted += WBDocumentCompleted;
       this.Controls.Add(_wb);
     }

@@ -13,11 +13,11 @@ namespace Storage
         /// <summary>
         /// The first argument sets Kind, the second ItemColor and the third Tag.
         /// </summary>
-        public StyledItem(ItemKind _SourceFile, Color sColor, object sColorAlpha) 
+        public StyledItem(ItemKind kind, Color color, object tag) 
         {
-            ItemColor = sColor;
-            Kind = _SourceFile;
-            Tag = sColorAlpha;
+            ItemColor = color;
+            Kind = kind;
+            Tag = tag;
         }
 
         public Color ItemColor

@@ -22,7 +22,7 @@ namespace RalreRio.Tests
                 Rectangle shown = picker.RectangleToScreen(picker.ClientRectangle);
                 Assert.Equal(owner.PointToScreen(new Point(20, 230)), new Point(shown.Left, shown.Bottom));
 
-                var swatches = picker.Control3_0;
+                var swatches = picker.ItemBackground;
                 Assert.False(Ui.Contains(Ui.Capture(swatches.Controls.OfType<SkinControls.SkinControl>().Single()), Color.Black));
                 Rectangle third = swatches.GetSwatchBounds(2);
                 Ui.Click(swatches, new Point(third.X + 8, third.Y + 8));

@@ -11,7 +11,7 @@ namespace RalreRio.ComboDropDown
     /// </summary>
     internal class DropDownPanel : NoActiveForm
     {
-        object _comboBox;
+        ComboBoxBase _comboBox;
         Rectangle _ownerRect;
 
         public DropDownPanel(ComboBoxBase comboBox)
@@ -32,35 +32,33 @@ namespace RalreRio.ComboDropDown
         public void ResizeDropPanel(Rectangle r, Size size)
         {
             this._ownerRect = r;
-            ComboBoxBase ComBox;
-            ComBox = (ComboBoxBase)this._comboBox;
             // Simple style puts the list at the owner's top instead of below it.
-            if (ComBox.DropDownStyle == ComboBoxStyle.Simple)
+            if (this._comboBox.DropDownStyle == ComboBoxStyle.Simple)
             {
                 // Variable-height owner draw keeps its own ListHeight; other modes overwrite it
                 // with the requested height.
-                if (ComBox.DrawMode == DrawMode.OwnerDrawVariable)
+                if (this._comboBox.DrawMode == DrawMode.OwnerDrawVariable)
                 {
-                    base.SetBounds(r.X, r.Y, size.Width - SystemInformation.VerticalScrollBarWidth - 1, ComBox.ListHeight + 2);
+                    base.SetBounds(r.X, r.Y, size.Width - SystemInformation.VerticalScrollBarWidth - 1, this._comboBox.ListHeight + 2);
                 }
                 else
                 {
-                    ComBox.ListHeight = size.Height;
+                    this._comboBox.ListHeight = size.Height;
                     base.SetBounds(r.X, r.Y, size.Width - SystemInformation.VerticalScrollBarWidth - 1, size.Height + 2);
                 }
             }
             else
             {
-                if (ComBox.DrawMode == DrawMode.OwnerDrawVariable)
+                if (this._comboBox.DrawMode == DrawMode.OwnerDrawVariable)
                 {
-                    base.SetBounds(r.X, r.Y + r.Height, size.Width - SystemInformation.VerticalScrollBarWidth - 1, ComBox.ListHeight + 2);
+                    base.SetBounds(r.X, r.Y + r.Height, size.Width - SystemInformation.VerticalScrollBarWidth - 1, this._comboBox.ListHeight + 2);
                 }
                 else
                 {
-                    ComBox.ListHeight = size.Height;
+                    this._comboBox.ListHeight = size.Height;
                     // Opens above the owner when the list would pass the bottom of the working
                     // area. Example: r.Y = 500 and height 200 give a top of 500 - 200 - 3 = 297.
-                    if (r.Bottom + ComBox.ListHeight > Screen.FromRectangle(r).WorkingArea.Bottom)
+                    if (r.Bottom + this._comboBox.ListHeight > Screen.FromRectangle(r).WorkingArea.Bottom)
                     {
                         base.SetBounds(r.X, r.Y - size.Height - 3, size.Width - 15, size.Height + 2);
                     }
@@ -87,11 +85,9 @@ namespace RalreRio.ComboDropDown
 
         protected void RefreshBounds()
         {
-            ComboBoxBase ComBox;
-            ComBox = (ComboBoxBase)this._comboBox;
             // Forwards the mouse-down filter only while the left button is up and the inner list
             // has no right-button or pending move state.
-            if ((Control.ModifierKeys & Keys.LButton) != Keys.LButton && ComBox.InnerListBox.actEntityisRightButtonDown == 0 && ComBox.InnerListBox.MoveMesssagePost == 0)
+            if ((Control.ModifierKeys & Keys.LButton) != Keys.LButton && this._comboBox.InnerListBox.rightButtonDown == 0 && this._comboBox.InnerListBox.leftButtonMoving == 0)
             {
                 base.OnFilterMessgaeMouseDown();
             }
@@ -119,7 +115,7 @@ namespace RalreRio.ComboDropDown
 
         private void ControlGotFocus(object sender, System.EventArgs e)
         {
-            ((ComboBoxBase)this._comboBox).Focus();
+            this._comboBox.Focus();
         }
 
         protected override void OnPaint(PaintEventArgs e)

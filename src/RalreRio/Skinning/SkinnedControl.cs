@@ -87,7 +87,7 @@ namespace RalreRio.Skinning {
         /// Marks the swatch under the point (hover), or picks its colour as SkinColor; true when
         /// the point is on a swatch.
         /// </summary>
-        public bool PicturePaint2(Point point, bool hover, bool repaint) {
+        public bool SelectSwatch(Point point, bool hover, bool repaint) {
             int index=-1;
             for (int i=0; i<_colors.Count; i++) {
                 if (GetSwatchBounds(i).Contains(point)) {

@@ -12,7 +12,7 @@ namespace RalreRio.Utility
 		{
 			private bool disposed;
 
-			private object owner;
+			private HotkeyManage owner;
 
 			public HotkeyWindow(HotkeyManage owner)
 			{
@@ -43,20 +43,20 @@ namespace RalreRio.Utility
 				this.disposed = true;
 			}
 
-			protected override void WndProc(ref Message e)
+			protected override void WndProc(ref Message m)
 			{
-				if (e.Msg == WindowMessage.HotKey && !this.disposed)
+				if (m.Msg == WindowMessage.HotKey && !this.disposed)
 				{
-					HotkeyManage manage = (HotkeyManage)this.owner;
+					HotkeyManage manage = this.owner;
 					EventHandler handler;
 					// Ids with no handler, or a null handler, are passed on without calling
 					// anything.
-					if (manage != null && manage.handlers.TryGetValue(e.WParam.ToInt32(), out handler) && handler != null)
+					if (manage != null && manage.handlers.TryGetValue(m.WParam.ToInt32(), out handler) && handler != null)
 					{
 						handler(manage, EventArgs.Empty);
 					}
 				}
-				base.WndProc(ref e);
+				base.WndProc(ref m);
 			}
 		}
 
@@ -82,25 +82,25 @@ namespace RalreRio.Utility
 			this.handlers = new Dictionary<int, EventHandler>();
 		}
 
-		private string GetAtomName(Hotkey e)
+		private string GetAtomName(Hotkey hotkey)
 		{
 			// The same hotkey always builds the same name, so Unregister finds the atom Register
 			// used. A hash of 0x1A2B with key code 0x41 gives "RalreRio.HotkeyID:1A2B00000041".
-			return string.Format("{0}{1:X4}{2:X8}", AtomPrefix, e.GetHashCode(), (int)e.Keys);
+			return string.Format("{0}{1:X4}{2:X8}", AtomPrefix, hotkey.GetHashCode(), (int)hotkey.Keys);
 		}
 
 		public bool RegisterHotkey(Hotkey hotkey, EventHandler hotkeyPressed)
 		{
-			int num = GlobalAddAtom(this.GetAtomName(hotkey));
+			int atom = GlobalAddAtom(this.GetAtomName(hotkey));
 			// Keys.KeyCode strips the modifier bits from the key, and the modifiers are passed
 			// separately. A handler is stored only if registration succeeds. Registering again
 			// replaces the earlier handler.
-			if (RegisterHotKey(this.hotkeyWindow.Handle, num, (int)hotkey.Modifiers, (int)(hotkey.Keys & Keys.KeyCode)))
+			if (RegisterHotKey(this.hotkeyWindow.Handle, atom, (int)hotkey.Modifiers, (int)(hotkey.Keys & Keys.KeyCode)))
 			{
-				this.handlers[num] = hotkeyPressed;
+				this.handlers[atom] = hotkeyPressed;
 				return true;
 			}
-			GlobalDeleteAtom((ushort)num);
+			GlobalDeleteAtom((ushort)atom);
 			return false;
 		}
 
