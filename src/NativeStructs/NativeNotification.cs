@@ -1,7 +1,6 @@
 namespace NativeStructs;
 
 using System;
-using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Notification record carrying a handle, a code and flags, built from a code alone.
@@ -12,12 +11,10 @@ internal struct NativeNotification
     internal int Code;
     internal int Flags;
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     internal NativeNotification(int code) : this()
     {
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void ResetState()
     {
     }
@@ -25,13 +22,11 @@ internal struct NativeNotification
     /// <summary>
     /// Both status checks return true unconditionally.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     internal static bool IsPending()
     {
         return true;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     internal static bool IsHandled()
     {
         return true;

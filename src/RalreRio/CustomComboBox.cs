@@ -6,7 +6,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 /// <summary>
@@ -29,12 +28,10 @@ public class CustomComboBox : ComboBoxBase
 
     public event EventHandler SelectedIndexChanged
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         add
         {
             base.Events.AddHandler(EventSelectedIndexChanged, value);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         remove
         {
             base.Events.RemoveHandler(EventSelectedIndexChanged, value);
@@ -49,7 +46,6 @@ public class CustomComboBox : ComboBoxBase
         EventSelectedIndexChanged = new object();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void Dispose(bool disposing)
     {
         if (disposing && dropDownPanel != null)
@@ -60,26 +56,22 @@ public class CustomComboBox : ComboBoxBase
         base.Dispose(disposing);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void HandleListBoxClick(object sender, EventArgs e)
     {
         this.CommitSelection();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void HideDropdown()
     {
         dropDownPanel.Hide();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void InitCore()
     {
         listBox.Font = this.Font;
         base.InitCore();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void HandleListBoxMouseMove(object sender, MouseEventArgs e)
     {
         // The item under the pointer is marked while the list is open; closing the list without
@@ -91,7 +83,6 @@ public class CustomComboBox : ComboBoxBase
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void HandleListBoxMouseUp(object sender, MouseEventArgs e)
     {
         if (e.Button == MouseButtons.Right)
@@ -104,14 +95,12 @@ public class CustomComboBox : ComboBoxBase
     /// As wide as the combo box, with room for up to MaxDropDownItem rows; the drop-down panel
     /// takes the scroll bar width off the width.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private Size GetDropDownSize()
     {
         int rows = Math.Max(1, Math.Min(listBox.Items.Count, maxDropDownItem));
         return new Size(this.Width + 15, rows * itemHeight);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void HandleDropDownClosed(object sender, EventArgs e)
     {
         droppedDown = dropDownPanel.Visible;
@@ -121,7 +110,6 @@ public class CustomComboBox : ComboBoxBase
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void UpdateEditorText()
     {
         ListBoxExItem item = listBox.SelectedItem;
@@ -129,7 +117,6 @@ public class CustomComboBox : ComboBoxBase
         this.Text = item != null ? item.Text : string.Empty;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected void RaiseSelectionChanged(EventArgs e)
     {
         EventHandler handler = base.Events[EventSelectedIndexChanged] as EventHandler;
@@ -139,7 +126,6 @@ public class CustomComboBox : ComboBoxBase
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     internal void ClearItems()
     {
         listBox.Items.Clear();
@@ -149,13 +135,11 @@ public class CustomComboBox : ComboBoxBase
     /// <summary>
     /// Kept separate from the SelectedIndex setter so internal moves can choose whether to notify.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     internal void SelectIndexInternal(int index)
     {
         this.SetSelectedIndexCore(index, false);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     internal void CommitSelection()
     {
         this.UpdateEditorText();
@@ -163,7 +147,6 @@ public class CustomComboBox : ComboBoxBase
         this.RaiseSelectionChanged(EventArgs.Empty);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void EnsureItemVisible(int index)
     {
         int rows = Math.Max(1, listBox.ClientSize.Height / itemHeight);
@@ -181,7 +164,6 @@ public class CustomComboBox : ComboBoxBase
     /// The notify flag decides whether RaiseSelectionChanged fires; passing false lets internal
     /// updates change the index silently.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     private void SetSelectedIndexCore(int index, bool notify)
     {
         if (index < -1 || index >= listBox.Items.Count || index == listBox.SelectedIndex)
@@ -197,21 +179,18 @@ public class CustomComboBox : ComboBoxBase
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnEditorTextChanged()
     {
         base.OnEditorTextChanged();
         this.Invalidate();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnMouseWheel(MouseEventArgs e)
     {
         base.OnMouseWheel(e);
         this.SetSelectedIndexCore(Math.Max(0, this.SelectedIndex + (e.Delta > 0 ? -1 : 1)), true);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnPaint(PaintEventArgs e)
     {
         base.OnPaint(e);
@@ -220,7 +199,6 @@ public class CustomComboBox : ComboBoxBase
     /// <summary>
     /// The Up and Down keys in the editor move the selection; other keys go on to the editor.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override bool ProcessKeyPreview(ref Message m)
     {
         const int WM_KEYDOWN = 0x100;
@@ -236,7 +214,6 @@ public class CustomComboBox : ComboBoxBase
         return base.ProcessKeyPreview(ref m);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void ShowDropdown()
     {
         dropDownPanel.ResizeDropPanel(this.RectangleToScreen(this.ClientRectangle), this.GetDropDownSize());
@@ -244,7 +221,6 @@ public class CustomComboBox : ComboBoxBase
         this.EnsureItemVisible(listBox.SelectedIndex);
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void WndProc(ref Message m)
     {
         // A left press on the control itself (the editor covers the rest) opens or closes the list.
@@ -274,12 +250,10 @@ public class CustomComboBox : ComboBoxBase
         typeof(UITypeEditor))]
     public AutoCompleteStringCollection AutoCompleteCustomSource
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
             return this.Editor.AutoCompleteCustomSource;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
             this.Editor.AutoCompleteCustomSource = value;
@@ -290,12 +264,10 @@ public class CustomComboBox : ComboBoxBase
     [DefaultValue(typeof(AutoCompleteMode), "0")]
     public AutoCompleteMode AutoCompleteMode
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
             return this.AutoCompleteModeCore;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
             this.AutoCompleteModeCore = value;
@@ -306,12 +278,10 @@ public class CustomComboBox : ComboBoxBase
     [DefaultValue(typeof(AutoCompleteSource), "128")]
     public AutoCompleteSource AutoCompleteSource
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
             return this.AutoCompleteSourceCore;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
             this.AutoCompleteSourceCore = value;
@@ -324,12 +294,10 @@ public class CustomComboBox : ComboBoxBase
     [DefaultValue(16)]
     public int ItemHeight
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
             return itemHeight;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
             itemHeight = value;
@@ -346,7 +314,6 @@ public class CustomComboBox : ComboBoxBase
     [MergableProperty(false)]
     public ListBoxExItemCollection Items
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
             return listBox.Items;
@@ -359,12 +326,10 @@ public class CustomComboBox : ComboBoxBase
     [DefaultValue(8)]
     public int MaxDropDownItem
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
             return maxDropDownItem;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
             maxDropDownItem = value;
@@ -378,12 +343,10 @@ public class CustomComboBox : ComboBoxBase
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public int SelectedIndex
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
             return listBox.SelectedIndex;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
             this.SetSelectedIndexCore(value, true);
@@ -394,7 +357,6 @@ public class CustomComboBox : ComboBoxBase
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public ListBoxExItem SelectedItem
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
             return listBox.SelectedItem;
@@ -407,19 +369,16 @@ public class CustomComboBox : ComboBoxBase
     [DefaultValue(false)]
     public bool Sorted
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
             return listBox.Sorted;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
             listBox.Sorted = value;
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public CustomComboBox()
     {
         maxDropDownItem = 8;

@@ -1,7 +1,6 @@
 namespace RalreRio;
 
 using System.Collections;
-using System.Runtime.CompilerServices;
 using RalreRio;
 
 /// <summary>
@@ -14,12 +13,10 @@ public class FormWndlessControlCollection : CollectionBase
 
     public event FormWndlessControlAddEventHandler WndlessControlAdded
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         add
         {
             wndlessControlAdded += value;
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         remove
         {
             wndlessControlAdded -= value;
@@ -29,7 +26,6 @@ public class FormWndlessControlCollection : CollectionBase
     /// <summary>
     /// Returns the index the control was stored at, as CollectionBase lists report.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public int Add(FormWndlessControl control)
     {
         int index = List.Add(control);
@@ -46,14 +42,12 @@ public class FormWndlessControlCollection : CollectionBase
     /// </summary>
     public FormWndlessControl this[int index]
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         get
         {
             return (FormWndlessControl)List[index];
         }
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public FormWndlessControlCollection()
     {
     }

@@ -283,9 +283,9 @@ namespace RalreRio
 		// of 400, the last button sits at x = 310, then 230, then 150. Empty slots take no space.
 		for (int i = 2; i >= 0; i--)
 		{
-			if (m_Button[i] is Button)
+			if (m_Button[i] != null)
 			{
-				Button button = (Button)m_Button[i];
+				Button button = m_Button[i];
 				button.Location = new Point(x, y);
 				x -= 80;
 			}

@@ -25,8 +25,7 @@ namespace RalreRio
             }
             // Only reached for a value outside the three defined StringAlignment members; it then
             // yields word breaking and no horizontal flag.
-            TextFormatFlags mod = TextFormatFlags.WordBreak;
-            return mod;
+            return TextFormatFlags.WordBreak;
         }
 
         public static TextFormatFlags GetTextFormat(ContentAlignment alignment, bool rightToleft)

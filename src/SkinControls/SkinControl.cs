@@ -82,9 +82,8 @@ namespace SkinControls
 
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
-			MouseButtons buttons = e.Button;
 			// Only the left button enters Pressed; other buttons leave the state as it is.
-			if (buttons == MouseButtons.Left)
+			if (e.Button == MouseButtons.Left)
 			{
 				this.CurrentState = ControlState.Pressed;
 			}

@@ -41,7 +41,6 @@ namespace RalreRio.Drawing
         public override bool DrawString(Graphics graphics, FontFamily fontFamily, FontStyle fontStyle, float fontSize, string text, Point point, StringFormat textFormat)
         {
             GraphicsPath path = null;
-            bool flag;
             try
             {
                 path = new GraphicsPath();
@@ -54,11 +53,11 @@ namespace RalreRio.Drawing
                 // AddString takes the style as an int, hence the cast from FontStyle.
                 path.AddString(text, fontFamily, (int)fontStyle, fontSize, point, textFormat);
                 this.DrawString(graphics, path);
-                flag = true;
+                return true;
             }
             catch
             {
-                flag = false;
+                return false;
             }
             finally
             {
@@ -67,7 +66,6 @@ namespace RalreRio.Drawing
                     path.Dispose();
                 }
             }
-            return flag;
         }
 
         /// <summary>
@@ -76,7 +74,6 @@ namespace RalreRio.Drawing
         public override bool DrawString(Graphics graphics, FontFamily fontFamily, FontStyle fontStyle, float fontSize, string text, Rectangle rect, StringFormat textFormat)
         {
             GraphicsPath path = null;
-            bool flag;
             try
             {
                 path = new GraphicsPath();
@@ -86,11 +83,11 @@ namespace RalreRio.Drawing
                 }
                 path.AddString(text, fontFamily, (int)fontStyle, fontSize, rect, textFormat);
                 this.DrawString(graphics, path);
-                flag = true;
+                return true;
             }
             catch
             {
-                flag = false;
+                return false;
             }
             finally
             {
@@ -99,7 +96,6 @@ namespace RalreRio.Drawing
                     path.Dispose();
                 }
             }
-            return flag;
         }
 
 

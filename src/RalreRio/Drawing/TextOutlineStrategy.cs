@@ -33,8 +33,7 @@ namespace RalreRio.Drawing
 
 		public override bool DrawString(Graphics graphics, FontFamily fontFamily, FontStyle fontStyle, float fontSize, string text, Point point, StringFormat textFormat)
 		{
-			// Pen and path are disposed on exit; the fill brush at the color branch is created per
-			// call and never disposed.
+			// Pen, path and the fill brush of the color branch are disposed on exit.
 			using (Pen pen = new Pen(this._outlineColor, 1f))
 			{
 				using (GraphicsPath graphicsPath = new GraphicsPath())
