@@ -26,7 +26,7 @@ namespace Gui.Controls
 		/// Key for this event in the inherited Events list. Adding, removing and raising must all
 		/// pass this same object, because its identity is the key.
 		/// </summary>
-		static readonly object EventClick2 = new object();
+		static readonly object EventSelectionChanged = new object();
 
 		#endregion
 
@@ -55,11 +55,11 @@ namespace Gui.Controls
 		{
 			add
 			{
-				base.Events.AddHandler(EventClick2, value);
+				base.Events.AddHandler(EventSelectionChanged, value);
 			}
 			remove
 			{
-				base.Events.RemoveHandler(EventClick2, value);
+				base.Events.RemoveHandler(EventSelectionChanged, value);
 			}
 		}
 
@@ -79,7 +79,7 @@ namespace Gui.Controls
 		{
 			// The cast yields null when no handler is subscribed, so the event is raised only when
 			// one is.
-			EventHandler<SkinMessageArgs> handler = base.Events[EventClick2] as EventHandler<SkinMessageArgs>;
+			EventHandler<SkinMessageArgs> handler = base.Events[EventSelectionChanged] as EventHandler<SkinMessageArgs>;
 			if (handler != null)
 				handler(this, e);
 		}
